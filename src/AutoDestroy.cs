@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AutoDestroy : MonoBehaviour {
+	
+	void Start ()
+	{
+		Destroy(gameObject, 4);
+	}
+	
+}

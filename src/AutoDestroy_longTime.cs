@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AutoDestroy_longTime : MonoBehaviour {
+
+    public float destoryTime = 15f;
+	void Start ()
+	{
+        Destroy(gameObject, destoryTime);
+	}
+	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ResetTheGame : MonoBehaviour {
+	public void click_ResetTheGame()
+	{
+		SavePrefsManager.DeleteAll();
+	}
+}

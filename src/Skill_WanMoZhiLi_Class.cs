@@ -1,0 +1,29 @@
+using System;
+
+public class Skill_WanMoZhiLi_Class : BaseSkillClass
+{
+	public Skill_WanMoZhiLi_Class()
+	{
+		base.SkillName = "万魔之力";
+		base.SkillDescription = "攻击时有3%概率以全军攻击力进行攻击。吾万之力。";
+		this.UnlockLV = 20;
+	}
+
+	public static void SkillEffect(BaseSoldierClass who, int where)
+	{
+		if (UnityEngine.Random.Range(1, 101) <= 3f * (float)C_Date.Instance.GaiLv_CanShu)
+		{
+			long num = 0L;
+			for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
+			{
+				num += C_Date.Instance.Soldiers[i].ATK;
+			}
+			if (num > 9000000000000000000L || num < 0L)
+			{
+				num = 9000000000000000000L;
+			}
+			C_Client.change_Both(num, where);
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("万魔之力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+		}
+	}
+}
