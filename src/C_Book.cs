@@ -432,7 +432,7 @@ public class C_Book : MonoBehaviour
         // is still active.
         if (C_Date.Instance.which_ChongBai == 1)
         {
-            _ = Timer.Wait(40, delegate
+            Timer.Wait(40, delegate
             {
                 // Starts at 1 and adds the ATK of every soldier with ziYuan 1; for soldiers with
                 // ATK 500 and 700 the value passed on is 1201.
@@ -461,7 +461,7 @@ public class C_Book : MonoBehaviour
     {
         if (C_Date.Instance.which_ChongBai == 2)
         {
-            _ = Timer.Wait(100, delegate
+            Timer.Wait(100, delegate
             {
                 // Every 100 seconds it calls C_pan_ZiYuan.toBuild with 2, then re-arms while
                 // worship 2 stays active.
@@ -475,7 +475,7 @@ public class C_Book : MonoBehaviour
     {
         if (C_Date.Instance.which_ChongBai == 5)
         {
-            _ = Timer.Wait(30, delegate
+            Timer.Wait(30, delegate
             {
                 // The bonus is 1 plus the levels of all ziYuan 5 soldiers; levels 10 and 20 give
                 // 31, which is then added to every soldier's attack.
@@ -618,7 +618,7 @@ public class C_Book : MonoBehaviour
 
             // After one second it closes and reopens the panel, which rebuilds the list and arms
             // the next wait, giving a once-per-second refresh until the flag is cleared.
-            _ = Timer.Wait(1, delegate
+            Timer.Wait(1, delegate
             {
                 if (isShowing_DamPaiHang)
                 {

@@ -217,7 +217,7 @@ public class C_pan_GuYong : MonoBehaviour
         img_guYongNeed.gameObject.SetActive(true);
     }
 
-    private static string returnTheZiYuanName(int x)
+    public static string returnTheZiYuanName(int x)
     {
         string result = "";
         switch (x)

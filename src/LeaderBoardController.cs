@@ -26,7 +26,7 @@ public class LeaderBoardController : MonoBehaviour
         GameLeaderboardConfig leaderboardConfig = Singleton<GameDataManager>.Instance.gameConfig.leaderboard.Find(x => x.name.Equals(name));
 
         //records是排行榜记录，nextCursor脚标，prevCursor上一个脚标，rank自己的排行
-        var result = await Singleton<NakamaManager>.Instance.Client.ListLeaderboardRecordsAsync(Singleton<NakamaManager>.Instance.Session, leaderboardConfig.id, null, 100);
+        var result = await Singleton<NakamaManager>.Instance.Client.ListLeaderboardRecordsAsync(Singleton<NakamaManager>.Instance.Session, leaderboardConfig.id, null, null, 100);
         Debug.Log("result.Records:" + result.Records.Count());
         UILeaderboardData leaderboardData = allLeaderboardList.Find(x => name.Equals(x.name));
         if (leaderboardData != null)

@@ -100,7 +100,7 @@ public class NakamaManager : Singleton<NakamaManager>
             Log("Socket connected.");
             OnSocketConnected?.Invoke();
         };
-        _socket.Closed += () => {
+        _socket.Closed += (reason) => {
             Log("Socket disconnected.");
             OnSocketDisConnected?.Invoke();
         };

@@ -1,0 +1,40 @@
+// Test helper: one run of the game in this process, driven by the host's own commands.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Game : IDisposable
+{
+    public readonly string DataDir;
+    public readonly StringWriter Output = new StringWriter();
+
+    /// <summary>A fresh data folder (or the given one, for a second launch) and the scene loaded.</summary>
+    public Game(string scene = "Scene_Main", string dataDir = null)
+    {
+        DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+        Environment.SetEnvironmentVariable("GAME_LOG", "quiet");
+        Debug.Errors.Clear();
+        Program.Start(scene);
+    }
+
+    /// <summary>Runs host commands, one a line; returns what they printed.</summary>
+    public string Run(params string[] lines)
+    {
+        var before = Output.ToString().Length;
+        foreach (string l in lines) Commands.Run(l, Output);
+        return Output.ToString().Substring(before);
+    }
+
+    public string Screen() { return Commands.Screen(); }
+
+    public void Wait(double seconds) { EngineLoop.RunFor(seconds); }
+
+    /// <summary>Quits as the player does (the game saves) and keeps the data folder for the next launch.</summary>
+    public void Quit() { EngineLoop.Quit(); }
+
+    public void Dispose() { }
+}
