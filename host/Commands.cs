@@ -1,6 +1,6 @@
 // The host's typed commands: each line is one tap of the player (see README).
 //   tap Class.method [arg]   calls that public method of the scene's component (a Button's OnClick entry)
-//   click path               clicks the Button (or flips the Toggle) at that hierarchy path
+//   click path[#n]           clicks the Button (or flips the Toggle) at that hierarchy path (#n: the n-th such row)
 //   type path text           types text into the InputField at that path
 //   wait seconds             lets the game run
 //   screen                   prints every active Text of the loaded scene with its path
@@ -72,17 +72,21 @@ public static class Commands
     {
         GameObject g = Find(path);
         if (!g.activeInHierarchy) throw new ArgumentException(path + " is not shown");
-        if (g.GetComponent<Button>() is Button b) b.OnPointerClick(null);
-        else if (g.GetComponent<Toggle>() is Toggle t) t.OnPointerClick(null);
+        // GetComponents: GetComponent on a placeholder would make the asked-for component (a Toggle would get a Button)
+        if (g.GetComponents<Button>().FirstOrDefault() is Button b) b.OnPointerClick(null);
+        else if (g.GetComponents<Toggle>().FirstOrDefault() is Toggle t) t.OnPointerClick(null);
         else throw new ArgumentException("nothing to click at " + path);
     }
 
-    /// <summary>The object at a hierarchy path (the whole path, or its end), shown ones first.</summary>
+    /// <summary>The object at a hierarchy path (the whole path, or its end), shown ones first; "path#n" is the n-th of
+    /// same-named list rows in screen order.</summary>
     public static GameObject Find(string path)
     {
-        var all = EngineLoop.SceneObjects().ToList();
+        int hash = path.LastIndexOf('#'), n = 1;
+        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash); else n = 1;
+        var all = InHierarchyOrder().ToList();
         GameObject found = all.Where(g => PathOf(g) == path || PathOf(g).EndsWith("/" + path))
-                              .OrderByDescending(g => g.activeInHierarchy).FirstOrDefault();
+                              .OrderByDescending(g => g.activeInHierarchy).Skip(n - 1).FirstOrDefault();
         return found ?? throw new ArgumentException("nothing at " + path);
     }
 
@@ -93,17 +97,33 @@ public static class Commands
         return p;
     }
 
+    /// <summary>The scene's objects as a screen lists them: each parent, then its children in sibling order.</summary>
+    static IEnumerable<GameObject> InHierarchyOrder()
+    {
+        var objs = EngineLoop.SceneObjects().ToList();
+        var set = new HashSet<GameObject>(objs);
+        IEnumerable<GameObject> Walk(GameObject g)
+        {
+            yield return g;
+            foreach (Transform c in g.transform)
+                if (set.Contains(c.gameObject)) foreach (GameObject d in Walk(c.gameObject)) yield return d;
+        }
+        return objs.Where(g => g.transform.parent == null || !set.Contains(g.transform.parent.gameObject)).SelectMany(Walk);
+    }
+
     /// <summary>What the screen shows: every active Text with its path and the labels OnGUI draws.</summary>
     public static string Screen()
     {
         var sb = new System.Text.StringBuilder();
         sb.AppendLine("--- " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + " ---");
-        foreach (GameObject g in EngineLoop.SceneObjects())
+        foreach (GameObject g in InHierarchyOrder())
         {
             if (!g.activeInHierarchy) continue;
             Text t = g.GetComponents<Text>().FirstOrDefault();
             if (t != null && t.enabled && !string.IsNullOrEmpty(t.text)) sb.AppendLine(PathOf(g) + ": " + t.text.Replace("\n", " / "));
+            else if (g.GetComponents<Toggle>().FirstOrDefault() is Toggle tg) sb.AppendLine(PathOf(g) + (tg.isOn ? " [x]" : " [ ]"));   // its checkmark
             else if (g.name.EndsWith("(Clone)") && g.transform.parent != null && !g.transform.parent.name.EndsWith("(Clone)")
+                     && g.GetComponents<Graphic>().Length > 0     // an object whose image was destroyed draws nothing
                      && !g.GetComponentsInChildren<Text>().Any(x => !string.IsNullOrEmpty(x.text)))
                 sb.AppendLine(PathOf(g) + " [shown]");
         }

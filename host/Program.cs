@@ -34,6 +34,7 @@ public static class Program
             else EngineLoop.RunFor(1.0 / 30);
             if (Application.isQuitting) { EngineLoop.Quit(); break; }
         }
+        Thread.Sleep(1000);     // the player's shutdown: requests sent on quit (the cloud save) reach the server
         return 0;
     }
 
