@@ -57,14 +57,14 @@ public static class Commands
         string cls = p[0].Substring(0, dot), method = p[0].Substring(dot + 1);
         Type type = typeof(C_Client).Assembly.GetType(cls) ?? throw new ArgumentException("no class " + cls);
         MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-            .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (p.Length > 1 ? 1 : 0))
+            .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(a => !a.IsOptional) <= (p.Length > 1 ? 1 : 0) && x.GetParameters().Length >= (p.Length > 1 ? 1 : 0))
             ?? throw new ArgumentException("no public method " + p[0]);
         object target = null;
         if (!m.IsStatic)
             target = Resources.FindObjectsOfTypeAll(type).FirstOrDefault(o => o is Component c && c.gameObject.activeInHierarchy)
                 ?? Resources.FindObjectsOfTypeAll(type).FirstOrDefault()
                 ?? throw new ArgumentException("no " + cls + " in the scene");
-        object[] args = p.Length > 1 ? new[] { Convert.ChangeType(p[1], m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) } : null;
+        object[] args = m.GetParameters().Select((a, i) => i == 0 && p.Length > 1 ? Convert.ChangeType(p[1], a.ParameterType, CultureInfo.InvariantCulture) : a.DefaultValue).ToArray();
         m.Invoke(target, args);
     }
 

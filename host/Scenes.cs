@@ -148,7 +148,6 @@ public static class Scenes
         Add<UIConfig>(canvas, c => c.playerNamePrefab = Placeholders.Make("playerNamePrefab", typeof(PlayerNamePanelController), true)
             .AddComponent<Image>().GetComponent<PlayerNamePanelController>());
         ShareObject();
-        Add<LanguageButtonBehaviour>(canvas);
         Activate();
     }
 
@@ -193,6 +192,10 @@ public static class Scenes
         Placeholders.Fill(book.pf_aTiao_DamPaiHang.gameObject.AddComponent<DamageElementBehaviour>());
         TheTopSliderControl top = Add<TheTopSliderControl>(canvas, c => c.btn_topBtn_public = client.btn_topPanBtn_public);
         Add<ResetTheGame>(canvas);
+        // the settings' language buttons and confirm dialog: they save and reload Scene_Main
+        Add<LanguageSettingBehaviour>(canvas);
+        Add<LanguageButtonBehaviour>(canvas);
+        Add<LanguageDialogBehaviour>(canvas);
         Add<ShareBehaviour>(canvas);
         ShareObject();      // kept from the login scene; made here when Scene_Main is opened directly
         Shop(canvas);
@@ -202,6 +205,12 @@ public static class Scenes
         guYong.btn_aGuYong_perfab_public.gameObject.AddComponent<GuYongClick>();
         soldier.img_aSoldier_perfab_public.gameObject.AddComponent<Button>();
         soldier.img_aSoldier_perfab_public.gameObject.AddComponent<ButtonClick>();
+        // per-language layout of the soldier card's texts; the tutorial's first step loads the language
+        TextBeMove move = soldier.img_aSoldier_perfab_public.transform.Find("txt_attcd_num").gameObject.AddComponent<TextBeMove>();
+        move.TextlocalPositionX_Chinese = 60; move.TextlocalPositionX_English = 40;
+        TextBeSmall_Common small = soldier.img_aSoldier_perfab_public.transform.Find("txt_skills").gameObject.AddComponent<TextBeSmall_Common>();
+        small.TextFontSize_Chinese = 24; small.TextFontSize_English = 18;
+        client.img_JiaoChengOne_public.gameObject.AddComponent<JiaoCheng_BeChinese>();
         shengQi.img_aShengQi_perfab_public.gameObject.AddComponent<Button>();
         shengQi.img_aShengQi_perfab_public.gameObject.AddComponent<ButtonClick_ShengQi>();
         Child(client.Image_liXian_perfab_public, "btn_ok").AddComponent<ButtonClick_liXian>();

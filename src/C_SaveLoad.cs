@@ -300,10 +300,10 @@ public class C_SaveLoad : MonoBehaviour
                 C_Date.Instance.eventTime = SavePrefsManager.GetInt("eventTime");
             }
 
-            long_HP = (SavePrefsManager.GetInt("int_HPNumOne") * 10000000000000 + SavePrefsManager.GetInt("int_HPNumTwo") * 10000000 + SavePrefsManager.GetInt("int_HPNumThree"));
+            long_HP = (SavePrefsManager.GetInt("int_HPNumOne") * 10000000000000 + SavePrefsManager.GetInt("int_HPNumTwo") * 10000000L + SavePrefsManager.GetInt("int_HPNumThree"));
             C_Date.Instance.HP = long_HP;
 
-            long_Gold = (SavePrefsManager.GetInt("int_GoldNumOne") * 10000000000000 + SavePrefsManager.GetInt("int_GoldNumTwo") * 10000000 + SavePrefsManager.GetInt("int_GoldNumThree"));
+            long_Gold = (SavePrefsManager.GetInt("int_GoldNumOne") * 10000000000000 + SavePrefsManager.GetInt("int_GoldNumTwo") * 10000000L + SavePrefsManager.GetInt("int_GoldNumThree"));
             C_Date.Instance.Gold = long_Gold;
 
             C_Client.show_Both();
@@ -397,7 +397,7 @@ public class C_SaveLoad : MonoBehaviour
 
             for (int i = 0; i < 6; i++)
             {
-                C_Date.Instance.ZiYuans[i] = (SavePrefsManager.GetInt("int_ZiYuanOne" + i) * 10000000000000 + SavePrefsManager.GetInt("int_ZiYuanTwo" + i) * 10000000 + SavePrefsManager.GetInt("int_ZiYuanThree" + i));
+                C_Date.Instance.ZiYuans[i] = (SavePrefsManager.GetInt("int_ZiYuanOne" + i) * 10000000000000 + SavePrefsManager.GetInt("int_ZiYuanTwo" + i) * 10000000L + SavePrefsManager.GetInt("int_ZiYuanThree" + i));
 
                 C_pan_ZiYuan.changeZiYuan(i, 0);
 
@@ -584,7 +584,7 @@ public class C_SaveLoad : MonoBehaviour
                 {
 
 
-                    C_Date.Instance.Soldiers[i].ATK = (SavePrefsManager.GetInt("int_ATKNumOne" + i) * 10000000000000 + SavePrefsManager.GetInt("int_ATKNumTwo" + i) * 10000000 + SavePrefsManager.GetInt("int_ATKNumThree" + i));
+                    C_Date.Instance.Soldiers[i].ATK = (SavePrefsManager.GetInt("int_ATKNumOne" + i) * 10000000000000 + SavePrefsManager.GetInt("int_ATKNumTwo" + i) * 10000000L + SavePrefsManager.GetInt("int_ATKNumThree" + i));
                 }
                 for (int i = 0; i < howManySoldier; i++)
                 {
