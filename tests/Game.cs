@@ -18,6 +18,9 @@ public sealed class Game : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
         Environment.SetEnvironmentVariable("GAME_LOG", "quiet");
         Debug.Errors.Clear();
+        // game statics a new process has fresh: the load-finished mark and the manual-opened-from-the-book mark
+        C_SaveLoad.isLoadEnd = false;
+        typeof(C_Client).GetField("isBookClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         Program.Start(scene);
     }
 

@@ -274,8 +274,6 @@ public class ProgressTests
             s = game.Run("click " + p + "(Clone)/btn_ok", "screen");
             Assert.DoesNotContain(p + "(Clone)", s);
         }
-        // the manual opened from the book marks itself for the process; a later first launch in this process needs it unmarked
-        typeof(C_Client).GetField("isBookClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         game.Quit();
     }
 

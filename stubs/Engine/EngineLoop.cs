@@ -23,6 +23,9 @@ namespace UnityEngine
         internal static readonly Stopwatch clock = Stopwatch.StartNew();
         static Thread mainThread;
         static EngineSynchronizationContext context;
+        /// <summary>Counts the runs of the game in this process (Reset starts a new one); what a finished run left
+        /// in flight (an await's continuation, a socket's event) is dropped, as the end of its process would drop it.</summary>
+        internal static int run;
 
         /// <summary>Raised once a frame after Update and the coroutines (tweens hang on it).</summary>
         public static event Action OnFrame;
@@ -234,6 +237,7 @@ namespace UnityEngine
         /// <summary>Forgets every object (a new run of the game in the same process, as tests start one).</summary>
         public static void Reset()
         {
+            run++;
             foreach (GameObject g in all.ToList()) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             all.Clear();
             behaviours.Clear();
@@ -245,13 +249,14 @@ namespace UnityEngine
 
         sealed class EngineSynchronizationContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) { posted.Enqueue(() => d(state)); }
+            readonly int ofRun = run;
+            public override void Post(SendOrPostCallback d, object state) { posted.Enqueue(() => { if (ofRun == run) d(state); }); }
             public override void Send(SendOrPostCallback d, object state)
             {
                 if (IsMainThread) { d(state); return; }
                 using (var done = new ManualResetEventSlim())
                 {
-                    posted.Enqueue(() => { try { d(state); } finally { done.Set(); } });
+                    posted.Enqueue(() => { try { if (ofRun == run) d(state); } finally { done.Set(); } });
                     done.Wait();
                 }
             }

@@ -29,18 +29,22 @@ namespace Nakama
         public event Action<Exception> ReceivedError;
         public event Action<ArraySegment<byte>> Received;
 
+        private readonly int _run = EngineLoop.run;     // a socket of a finished run of the game (tests) tells the new run nothing
+
         public MainThreadSocketAdapter(ISocketAdapter inner)
         {
             _inner = inner;
-            _inner.Connected += () => EngineLoop.Post(() => Connected?.Invoke());
-            _inner.Closed += reason => EngineLoop.Post(() => Closed?.Invoke(reason));
-            _inner.ReceivedError += e => EngineLoop.Post(() => ReceivedError?.Invoke(e));
+            _inner.Connected += () => Post(() => Connected?.Invoke());
+            _inner.Closed += reason => Post(() => Closed?.Invoke(reason));
+            _inner.ReceivedError += e => Post(() => ReceivedError?.Invoke(e));
             _inner.Received += bytes =>
             {
                 var copy = new ArraySegment<byte>(bytes.ToArray());
-                EngineLoop.Post(() => Received?.Invoke(copy));
+                Post(() => Received?.Invoke(copy));
             };
         }
+
+        private void Post(Action a) { EngineLoop.Post(() => { if (_run == EngineLoop.run) a(); }); }
 
         public bool IsConnected => _inner.IsConnected;
         public bool IsConnecting => _inner.IsConnecting;
