@@ -19,11 +19,7 @@ public static class Scenes
         SceneManager.Builders["Scene_null"] = BuildNull;
     }
 
-    static GameObject Canvas()
-    {
-        var g = new GameObject("Canvas", typeof(Canvas));
-        return g;
-    }
+    static GameObject Canvas() { return new GameObject("Canvas", typeof(Canvas)); }
 
     /// <summary>A manager on its own (inactive until the scene is built) object; null inspector fields get placeholders.</summary>
     static T Add<T>(GameObject parent, Action<T> setup = null) where T : MonoBehaviour
@@ -43,9 +39,16 @@ public static class Scenes
     {
         Transform t = parent.transform.Find(name);
         if (t == null) { var g = new GameObject(name); g.transform.SetParent(parent.transform, false); t = g.transform; }
-        t.gameObject.GetComponent<Button>();
-        if (t.gameObject.GetComponent<Button>() == null) t.gameObject.AddComponent<Button>();
+        if (t.gameObject.GetComponents<Button>().Length == 0) t.gameObject.AddComponent<Button>();
         return t.gameObject;
+    }
+
+    /// <summary>A button child whose OnClick entry calls the target's method, as a scene sets it in the inspector.</summary>
+    static GameObject Click(Component parent, string name, UnityEngine.Object target, string method, object arg = null)
+    {
+        GameObject g = Child(parent, name);
+        g.GetComponent<Button>().onClick.AddPersistentListener(target, method, arg);
+        return g;
     }
 
     /// <summary>Moves the owner's children whose names start with one of the prefixes (all, if none) under the given object.</summary>
@@ -225,9 +228,7 @@ public static class Scenes
         client.img_JiaoChengOne_public.gameObject.AddComponent<ButtonClick_jiaoCheng_one>();
         client.img_JiaoChengThree_public.gameObject.AddComponent<Button>();
         client.img_JiaoChengThree_public.gameObject.AddComponent<ButtonClick_jiaoCheng_three>();
-        GameObject oldOk = Child(win.img_News_OldBOSS_public, "btn_ok");
-        oldOk.GetComponent<Button>().onClick.AddPersistentListener(win, "click_oldBOSSOK");
-        oldOk.AddComponent<Auto_ClickOldBoss>();
+        Click(win.img_News_OldBOSS_public, "btn_ok", win, "click_oldBOSSOK").AddComponent<Auto_ClickOldBoss>();
         win.btn_NewBossOk.onClick.AddPersistentListener(win, "click_newBOSSOK");
         win.btn_NewBossOk.gameObject.AddComponent<Auto_ClickNewBoss>();
         win.btn_continueNewBoss.onClick.AddPersistentListener(win, "click_continueNewBoss");
@@ -258,20 +259,20 @@ public static class Scenes
         // relics, evolution and the book's panels: hidden until opened, their texts, toggles and buttons inside
         Under(shengQi, shengQi.btn_LvUp_public.gameObject, "txt_ShengQi_costXYC").SetActive(false);
         shengQi.btn_LvUp_public.onClick.AddPersistentListener(shengQi, "click_LvUp");
-        Child(shengQi.imgBackground_ShengQi_public, "btn_close").GetComponent<Button>().onClick.AddPersistentListener(shengQi, "click_close_ImgShengQi");
+        Click(shengQi.imgBackground_ShengQi_public, "btn_close", shengQi, "click_close_ImgShengQi");
         shengQi.img_buyOKnews_ShengQi.gameObject.SetActive(false);
         Under(shengQi, shengQi.imgBackground_ShengQi_public.gameObject).SetActive(false);
         guYong.btn_JinHua_public.onClick.AddPersistentListener(jinHua, "JinHua");
-        Child(jinHua.image_JinHua, "btn_yes").GetComponent<Button>().onClick.AddPersistentListener(jinHua, "JinHua_Yes");
-        Child(jinHua.image_JinHua, "btn_no").GetComponent<Button>().onClick.AddPersistentListener(jinHua, "JinHua_No");
+        Click(jinHua.image_JinHua, "btn_yes", jinHua, "JinHua_Yes");
+        Click(jinHua.image_JinHua, "btn_no", jinHua, "JinHua_No");
         Under(jinHua, jinHua.image_JinHua.gameObject).SetActive(false);
-        Child(book.Image_Setting, "btn_close").GetComponent<Button>().onClick.AddPersistentListener(book, "clickClose_Setting");
+        Click(book.Image_Setting, "btn_close", book, "clickClose_Setting");
         Under(book, book.Image_Setting.gameObject, "Toggle_").SetActive(false);
         for (int i = 0; i < 7; i++) book.Button_CBs[i].onClick.AddPersistentListener(book, "click_ChongBai_selectOne", i);
-        Child(book.Image_ChongBai, "btn_ok").GetComponent<Button>().onClick.AddPersistentListener(book, "click_ChongBai_ok");
-        Child(book.Image_ChongBai, "btn_reset").GetComponent<Button>().onClick.AddPersistentListener(book, "click_ChongBai_reset");
+        Click(book.Image_ChongBai, "btn_ok", book, "click_ChongBai_ok");
+        Click(book.Image_ChongBai, "btn_reset", book, "click_ChongBai_reset");
         Under(book, book.Image_ChongBai.gameObject, "txt_ChongBai_Title", "Button_CBs").SetActive(false);
-        Child(book.image_DamPaiHang, "btn_close").GetComponent<Button>().onClick.AddPersistentListener(book, "click_Close_Show_DamPaiHang");
+        Click(book.image_DamPaiHang, "btn_close", book, "click_Close_Show_DamPaiHang");
         Under(book, book.image_DamPaiHang.gameObject, "Content_DamPaiHang").SetActive(false);
         LeaderBoard(canvas, win);
         Activate();
@@ -292,9 +293,9 @@ public static class Scenes
             var list = new GameObject("Content_" + name);
             list.transform.SetParent(g.transform, false);
             board.allLeaderboardList.Add(new UILeaderboardData { name = "com.miraLin.daboss." + name, textPrefab = row, rankListTransform = list.transform });
-            Child(board, "btn_" + name).GetComponent<Button>().onClick.AddPersistentListener(board, "changeType", "com.miraLin.daboss." + name);
+            Click(board, "btn_" + name, board, "changeType", "com.miraLin.daboss." + name);
         }
-        Child(board, "btn_close").GetComponent<Button>().onClick.AddPersistentListener(g, "SetActive", false);
+        Click(board, "btn_close", g, "SetActive", false);
         win.btn_PHB_public.onClick.AddPersistentListener(g, "SetActive", true);
     }
 }

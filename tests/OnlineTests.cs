@@ -57,26 +57,6 @@ public class NakamaCollection : ICollectionFixture<NakamaServerFixture> { }
 [Collection("Nakama")]
 public class OnlineTests
 {
-    static void WaitFor(Game game, Func<bool> done, double seconds = 8)
-    {
-        for (var until = DateTime.Now.AddSeconds(seconds); !done(); game.Wait(0.05))
-            Assert.True(DateTime.Now < until, "timed out; screen:\n" + game.Screen());
-    }
-
-    static bool InMain() { return SceneManager.GetActiveScene().name == "Scene_Main"; }
-
-    /// <summary>A new player: guest login, the announcement's OK, a name typed, Scene_Main.</summary>
-    static Game Login(string name, string dataDir = null)
-    {
-        var game = new Game("Scene_Login", dataDir);
-        game.Run("tap Mob_Share.AuthorizeGuest");
-        WaitFor(game, () => game.Screen().Contains("playerNamePrefab(Clone) [shown]"));
-        game.Run("click Image_UI/Button_Yes", "type playerNamePrefab(Clone)/input " + name, "click playerNamePrefab(Clone)/button");
-        WaitFor(game, InMain);
-        game.Wait(0.3);
-        return game;
-    }
-
     static void Push(object body)
     {
         using var http = new HttpClient();
@@ -97,7 +77,7 @@ public class OnlineTests
     {
         var game = new Game("Scene_Login");
         game.Run("tap LoginManager.Login");
-        WaitFor(game, () => game.Screen().Contains("playerNamePrefab(Clone) [shown]"));
+        game.WaitFor(() => game.Screen().Contains("playerNamePrefab(Clone) [shown]"));
         string s = game.Screen();
         Assert.Contains("Image_UI/txt_title: 欢迎来到游戏！", s);
         s = game.Run("click Image_UI/Button_Yes", "click playerNamePrefab(Clone)/button",
@@ -107,7 +87,7 @@ public class OnlineTests
         Assert.Contains("txt_title: 名字太长了", s);
         Assert.Equal("Scene_Login", SceneManager.GetActiveScene().name);
         game.Run("type playerNamePrefab(Clone)/input 勇者甲", "click playerNamePrefab(Clone)/button");
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         Assert.Equal("勇者甲", GameDataManager.Instance.user.DisplayName);
         Assert.True(ServerCloud().is_save);     // no cloud copy yet: the local save was uploaded
         game.Quit();
@@ -121,7 +101,7 @@ public class OnlineTests
         {
             var game = new Game("Scene_Login");
             game.Run("tap Mob_Share.AuthorizeGuest");
-            WaitFor(game, () => game.Screen().Contains("游戏版本过旧，是否前往更新？"));
+            game.WaitFor(() => game.Screen().Contains("游戏版本过旧，是否前往更新？"));
             game.Wait(1);
             string s = game.Screen();
             Assert.Equal("Scene_Login", SceneManager.GetActiveScene().name);
@@ -134,7 +114,7 @@ public class OnlineTests
     [Fact]
     public void LaterStartRestoresSessionAndLaysCloudSaveOverLocal()
     {
-        var game = Login("勇者乙");
+        var game = Game.NewPlayer("勇者乙");
         game.Run("tap C_Client.click_UAttack");
         C_SaveLoad.toSaveGame();
         game.Wait(0.5);
@@ -144,7 +124,7 @@ public class OnlineTests
         FileBasedPrefs.ManualySave();
 
         new Game("Scene_Login", game.DataDir);              // no tap: the saved session logs in
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.3);
         string s = game.Screen();
         Assert.Equal(first, NakamaManager.Instance.Session.UserId);
@@ -156,7 +136,7 @@ public class OnlineTests
     [Fact]
     public void NotificationsShowTips_404FromAnotherDeviceLogsOut_ListedAtLogin()
     {
-        var game = Login("勇者丙");
+        var game = Game.NewPlayer("勇者丙");
         string device = File.ReadAllText(Path.Combine(game.DataDir, "device-id")).Trim();
         Push(new { device_id = device, code = 1, subject = "获得 {0} 幸运草！", content = "{\"args\":[\"7\"]}" });
         Push(new { device_id = device, code = -2, subject = "", content = "{}" });
@@ -167,16 +147,16 @@ public class OnlineTests
         Assert.Contains("txt_title: 获得 7 幸运草！", s);
         Assert.Contains("txt_title: 添加好友请求", s);
         Assert.Contains("txt_title: 接受好友请求", s);
-        Assert.True(InMain());                              // its own token: still in
+        Assert.True(Game.InMain());                              // its own token: still in
 
         Push(new { device_id = device, code = 404, subject = "another-token", content = "{}" });
-        WaitFor(game, () => game.Screen().Contains("txt_title: 已在其它设备登录"));
+        game.WaitFor(() => game.Screen().Contains("txt_title: 已在其它设备登录"));
         Assert.Equal("Scene_Login", SceneManager.GetActiveScene().name);
         Assert.Equal("", PlayerPrefs.GetString(NakamaManager.SessionPrefName));
 
         Push(new { device_id = device, code = 1, subject = "欢迎回来", content = "{\"args\":[]}", persistent = "true" });
         game.Run("tap Mob_Share.AuthorizeGuest");
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         Assert.Contains("Tip:欢迎回来,{\"args\":[]}", UnityEngine.Debug.Lines);  // its tip showed in the login scene, left with it
         game.Quit();
     }
@@ -184,7 +164,7 @@ public class OnlineTests
     [Fact]
     public void EverySaveReachesServer_CheatFlaggedOnlyWithNothingPaid_CheaterRefusedAtLogin()
     {
-        var game = Login("勇者丁");
+        var game = Game.NewPlayer("勇者丁");
         C_Date.Instance.XingYunCao = 2000000;
         C_Date.Instance.XYC_ChongZhiDuoShao = 6;
         C_SaveLoad.toSaveGame();
@@ -200,32 +180,32 @@ public class OnlineTests
         game.Quit();
 
         new Game("Scene_Login", game.DataDir);
-        WaitFor(game, () => game.Screen().Contains("存在作弊行为，请联系管理员"));
+        game.WaitFor(() => game.Screen().Contains("存在作弊行为，请联系管理员"));
         Assert.Equal("Scene_Login", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
     public void EndingWritesScores_BoardListsMyRowInMyColor_SecondDeviceSeesIt()
     {
-        var game = Login("勇者戊");
+        var game = Game.NewPlayer("勇者戊");
         C_Date.Instance.WhichBOSS = 13;
         game.Run("tap C_Win_New.showTheWin");
-        WaitFor(game, () => Commands.Find("btn_PHB_public").activeInHierarchy);
+        game.WaitFor(() => Commands.Find("btn_PHB_public").activeInHierarchy);
         game.Wait(0.5);
         game.Run("click btn_PHB_public");
         LeaderBoardController board = UnityEngine.Object.FindObjectOfType<LeaderBoardController>();
         Transform list = board.allLeaderboardList[0].rankListTransform;
         Func<LeaderBoardImage> mine = () => list.GetComponentsInChildren<LeaderBoardImage>().FirstOrDefault(r => r.name.text == "勇者戊");
-        WaitFor(game, () => mine() != null);
+        game.WaitFor(() => mine() != null);
         Assert.Equal(Regex.Match(game.Screen(), "游戏得分   ([0-9]+)").Groups[1].Value, mine().score.text);
         Assert.Equal(board.myColor, mine().name.color);
         game.Quit();
 
-        var other = Login("勇者己");
+        var other = Game.NewPlayer("勇者己");
         other.Run("tap LeaderBoardController.changeType com.miraLin.daboss.PHBScore");
         board = (LeaderBoardController)Resources.FindObjectsOfTypeAll(typeof(LeaderBoardController)).First();
         list = board.allLeaderboardList[0].rankListTransform;
-        WaitFor(other, () => mine() != null);
+        other.WaitFor(() => mine() != null);
         Assert.NotEqual(board.myColor, mine().name.color);
         other.Quit();
     }

@@ -13,31 +13,15 @@ using Xunit;
 [Collection("Nakama")]
 public class SaveLoadTests
 {
-    static void WaitFor(Game game, Func<bool> done, double seconds = 8)
-    {
-        for (var until = DateTime.Now.AddSeconds(seconds); !done(); game.Wait(0.05))
-            Assert.True(DateTime.Now < until, "timed out; screen:\n" + game.Screen());
-    }
-
-    static bool InMain() { return SceneManager.GetActiveScene().name == "Scene_Main"; }
-
     /// <summary>A new guest player logged in (or the saved session of dataDir restored), in Scene_Main.</summary>
     static Game Login(string dataDir = null)
     {
+        if (dataDir == null) return Game.NewPlayer("S" + Guid.NewGuid().ToString("N").Substring(0, 12));
         var game = new Game("Scene_Login", dataDir);
-        if (dataDir == null)
-        {
-            game.Run("tap Mob_Share.AuthorizeGuest");
-            WaitFor(game, () => game.Screen().Contains("playerNamePrefab(Clone) [shown]"));
-            game.Run("click Image_UI/Button_Yes", "type playerNamePrefab(Clone)/input S" + Guid.NewGuid().ToString("N").Substring(0, 12),
-                     "click playerNamePrefab(Clone)/button");
-        }
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.3);
         return game;
     }
-
-    static long Number(string screen, string path) { return long.Parse(Regex.Match(screen, Regex.Escape(path) + @": ([0-9]+)").Groups[1].Value); }
 
     [Fact]
     public void PlayedGameComesBackAfterQuit_LargeNumbersToo()
@@ -94,9 +78,9 @@ public class SaveLoadTests
         game.Quit();
 
         Login(game.DataDir);
-        WaitFor(game, () => game.Screen().Contains("Image_liXian_perfab_public(Clone)"));
+        game.WaitFor(() => game.Screen().Contains("Image_liXian_perfab_public(Clone)"));
         string s = game.Screen();
-        long gold = Number(s, "txt_getGoldNum"), bread = Number(s, "txt_getNum_0");
+        long gold = Game.Number(s, "txt_getGoldNum"), bread = Game.Number(s, "txt_getNum_0");
         Assert.InRange(gold, 25, 35);                   // ~117 s of the starting soldier: 1 every 4 s
         Assert.InRange(bread, 36, 42);                  // one level-1 building: 1 every 3 s
         long before = C_Date.Instance.Gold, breadBefore = C_Date.Instance.ZiYuans[0];
@@ -122,12 +106,12 @@ public class SaveLoadTests
         C_Date.Instance.XingYunCao = 31;
         game.Run("click img_ReStartGame_perfab(Clone)/btn_ok");
         Assert.Equal("Scene_null", SceneManager.GetActiveScene().name);
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.3);
         s = game.Screen();
-        Assert.Equal(100, Number(s, "C_Client/Arttxt_Gold_public"));
-        Assert.Equal(1000000, Number(s, "C_Client/Arttxt_HP_public"));
-        Assert.Equal(1, Number(s, "txt_XingYunCao_public"));
+        Assert.Equal(100, Game.Number(s, "C_Client/Arttxt_Gold_public"));
+        Assert.Equal(1000000, Game.Number(s, "C_Client/Arttxt_HP_public"));
+        Assert.Equal(1, Game.Number(s, "txt_XingYunCao_public"));
         Assert.Equal(2, C_Date.Instance.ShengQis.Single().BianHao);
         Assert.Equal(2, C_Date.Instance.ShengQis.Single().LV);
         game.Quit();
@@ -142,17 +126,17 @@ public class SaveLoadTests
         C_SaveLoad.toSaveGame();
         game.Wait(0.5);
         game.Run("tap ResetTheGame.click_ResetTheGame");
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.5);
         string s = game.Screen();
         Assert.Contains("Image_ShuoMing_perfab(Clone) [shown]", s);
-        Assert.Equal(100, Number(s, "C_Client/Arttxt_Gold_public"));
-        Assert.Equal(0, Number(s, "txt_XingYunCao_public"));
+        Assert.Equal(100, Game.Number(s, "C_Client/Arttxt_Gold_public"));
+        Assert.Equal(0, Game.Number(s, "txt_XingYunCao_public"));
         game.Quit();
 
         new Game("Scene_Login", game.DataDir);          // the session went with the prefs: log in again
         game.Run("tap Mob_Share.AuthorizeGuest");
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.3);
         Assert.InRange((long)C_Date.Instance.Gold, 100, 110);
         Assert.Equal(0, (int)C_Date.Instance.XingYunCao);
@@ -168,12 +152,12 @@ public class SaveLoadTests
         C_Date.Instance.WhichBOSS = 13; C_Date.Instance.Gold = 99999; C_Date.Instance.GameTime = 100;
         C_Date.Instance.HP = 1; C_Date.Instance.ATK_u = 100;     // this boss takes a tenth
         game.Run("tap C_Client.click_UAttack");
-        WaitFor(game, () => Commands.Find("img_News_OldBOSS_public").activeInHierarchy);
+        game.WaitFor(() => Commands.Find("img_News_OldBOSS_public").activeInHierarchy);
         game.Run("click img_News_OldBOSS_public/btn_ok");
         Assert.Contains("txt_NewBOSS_Title_public: 剧终", game.Screen());
         int relics = C_Date.Instance.ShengQis.Count;    // ours and the boss's drops
         game.Run("click btn_NewBossOk");
-        WaitFor(game, () => InMain() && C_Date.Instance.HP == 1000000);
+        game.WaitFor(() => Game.InMain() && C_Date.Instance.HP == 1000000);
         game.Wait(0.3);
         Assert.Equal(0, (int)C_Date.Instance.WhichBOSS);
         Assert.Equal(100, (long)C_Date.Instance.Gold);
@@ -220,7 +204,7 @@ public class SaveLoadTests
 
         LanguageSettingBehaviour.lastLanguageName = "Chinese";
         game.Run("tap LanguageDialogBehaviour.ButtonYes");
-        WaitFor(game, InMain);
+        game.WaitFor(Game.InMain);
         game.Wait(0.3);
         Assert.Contains("txt_name: 小勇者", game.Screen());
         Assert.Equal(60, card("txt_attcd_num").localPosition.x);
@@ -236,16 +220,16 @@ public class SaveLoadTests
         string s = game.Run("tap SavePrefsManager.SaveToCloud true", "wait 0.1", "screen");
         Assert.Contains("txt_title: 成功保存到云端数据！", s);
         var got = GameDataManager.Instance.GetCloudDataFromOldCloud();
-        WaitFor(game, () => got.IsCompleted);
+        game.WaitFor(() => got.IsCompleted);
         Assert.Equal(4321 % 10000000, (int)JsonUtility.FromJson<FileBasedPrefsSaveFileModel>(got.Result).GetValueFromKey("int_GoldNumThree", 0));
 
         C_Date.Instance.Gold = 5;
         C_SaveLoad.toSaveGame();
         game.Run("tap SavePrefsManager.GetCloudData");
-        WaitFor(game, () => SceneManager.GetActiveScene().name == "Scene_null");
-        WaitFor(game, InMain);
+        game.WaitFor(() => SceneManager.GetActiveScene().name == "Scene_null");
+        game.WaitFor(Game.InMain);
         game.Wait(0.2);
-        Assert.InRange(Number(game.Screen(), "C_Client/Arttxt_Gold_public"), 4321, 4330);
+        Assert.InRange(Game.Number(game.Screen(), "C_Client/Arttxt_Gold_public"), 4321, 4330);
         game.Quit();
     }
 
@@ -257,7 +241,7 @@ public class SaveLoadTests
         Assert.Contains("txt_title: 未找到云端数据！", game.Run("tap SavePrefsManager.GetCloudData", "wait 0.1", "screen"));
         Assert.Equal("Scene_Main", SceneManager.GetActiveScene().name);
         var got = GameDataManager.Instance.GetCloudDataFromOldCloud();
-        WaitFor(game, () => got.IsCompleted);
+        game.WaitFor(() => got.IsCompleted);
         Assert.Null(got.Result);
         game.Quit();
     }

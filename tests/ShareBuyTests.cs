@@ -9,12 +9,6 @@ public class ShareBuyTests
 {
     static C_Date D { get { return C_Date.Instance; } }
 
-    static void Until(Game game, Func<bool> done, double seconds = 8)
-    {
-        for (double t = 0; t < seconds && !done(); t += 0.1) game.Wait(0.1);
-        Assert.True(done(), game.Screen());
-    }
-
     [Fact]
     public void ShareGives15CloversOnce_ThenWaitAndCooldownMessages()
     {
@@ -43,19 +37,19 @@ public class ShareBuyTests
     {
         var game = new Game("Scene_Login");
         game.Run("tap Mob_Share.LinkQQ");                // no session yet: the link fails
-        Until(game, () => game.Screen().Contains("绑定失败"));
+        game.WaitFor(() => game.Screen().Contains("绑定失败"));
 
         game.Run("tap Mob_Share.AuthorizeGuest");
-        Until(game, () => game.Screen().Contains("playerNamePrefab(Clone)"));
+        game.WaitFor(() => game.Screen().Contains("playerNamePrefab(Clone)"));
         game.Run("type playerNamePrefab(Clone)/input 小明", "click playerNamePrefab(Clone)/button");
-        Until(game, () => game.Screen().Contains("Scene_Main"));
+        game.WaitFor(() => game.Screen().Contains("Scene_Main"));
         string id = GameDataManager.Instance.user.Id;
 
         game.Run("tap Mob_Share.LinkQQ");
-        Until(game, () => game.Screen().Contains("绑定成功"));
+        game.WaitFor(() => game.Screen().Contains("绑定成功"));
 
         game.Run("tap Mob_Share.AuthorizeQQ");           // QQ login: same account, its name kept, no prompt
-        Until(game, () => PlayerPrefs.GetString(LoginManager.UserIDPrefName).StartsWith("24-") && game.Screen().Contains("Scene_Main"));
+        game.WaitFor(() => PlayerPrefs.GetString(LoginManager.UserIDPrefName).StartsWith("24-") && game.Screen().Contains("Scene_Main"));
         game.Wait(1);
         Assert.Equal(id, GameDataManager.Instance.user.Id);
         Assert.Equal("小明", GameDataManager.Instance.user.DisplayName);

@@ -33,21 +33,11 @@ public class XingYunCaoTests
 [Collection("Nakama")]
 public class DailyGiftTests
 {
-    static void WaitFor(Game game, Func<bool> done)
-    {
-        for (var until = DateTime.Now.AddSeconds(8); !done(); game.Wait(0.05))
-            Assert.True(DateTime.Now < until, "timed out; screen:\n" + game.Screen());
-    }
-
     [Fact]
     public void GiftOnceOnANewDay_NotOnFirstLaunchNorTwiceADay()
     {
-        var game = new Game("Scene_Login");                   // a new player logs in: the server time is there
-        game.Run("tap Mob_Share.AuthorizeGuest");
-        WaitFor(game, () => game.Screen().Contains("playerNamePrefab(Clone) [shown]"));
-        game.Run("click Image_UI/Button_Yes", "type playerNamePrefab(Clone)/input clover", "click playerNamePrefab(Clone)/button");
-        WaitFor(game, () => SceneManager.GetActiveScene().name == "Scene_Main" && SavePrefsManager.HasKey("dailyGiftTime"));
-        game.Wait(0.3);
+        var game = Game.NewPlayer("clover");                 // a new player logs in: the server time is there
+        game.WaitFor(() => SavePrefsManager.HasKey("dailyGiftTime"));
         long stamp = long.Parse(SavePrefsManager.GetString("dailyGiftTime"));
         Assert.Equal(stamp, (long)C_Date.Instance.dailyGiftTime);
         Assert.Equal(0, (int)C_Date.Instance.XingYunCao);     // first launch: stamped, no gift
@@ -56,7 +46,7 @@ public class DailyGiftTests
         var panel = UnityEngine.Object.FindObjectOfType<C_pan_XingYunCao>();
         SavePrefsManager.SetString("dailyGiftTime", (stamp - 86400).ToString());   // the last stamp was yesterday
         panel.UpdateTimeStampToDailyGift(true);               // as C_Client.Start on a later launch
-        WaitFor(game, () => C_Date.Instance.XingYunCao == 20);
+        game.WaitFor(() => C_Date.Instance.XingYunCao == 20);
         string s = game.Screen();
         Assert.Contains("txt_XingYunCao_public: 20", s);
         Assert.Contains("每日礼物：获得 <color=#ffff00>20</color> 幸运草！", s);

@@ -142,10 +142,7 @@ app.MapPut("/v2/account", async (HttpRequest req) =>
             user.Username = username;
         }
         if (body?["display_name"] != null) user.DisplayName = Str(body, "display_name") is { Length: > 0 } dn ? dn : null;
-        if (body?["avatar_url"] != null) user.AvatarUrl = Str(body, "avatar_url");
         if (body?["lang_tag"] != null) user.LangTag = Str(body, "lang_tag");
-        if (body?["location"] != null) user.Location = Str(body, "location");
-        if (body?["timezone"] != null) user.Timezone = Str(body, "timezone");
         user.UpdateTime = DateTime.UtcNow;
     }
     return Json(new JsonObject());
@@ -347,7 +344,7 @@ app.Run();
 
 class User
 {
-    public string Id, Username, DisplayName, AvatarUrl, LangTag, Location, Timezone, CustomId;
+    public string Id, Username, DisplayName, LangTag, CustomId;
     public List<string> DeviceIds = new();
     public DateTime CreateTime, UpdateTime;
 
@@ -355,10 +352,7 @@ class User
     {
         var o = new JsonObject { ["id"] = Id, ["username"] = Username };
         if (DisplayName != null) o["display_name"] = DisplayName;
-        if (AvatarUrl != null) o["avatar_url"] = AvatarUrl;
         if (LangTag != null) o["lang_tag"] = LangTag;
-        if (Location != null) o["location"] = Location;
-        if (Timezone != null) o["timezone"] = Timezone;
         o["metadata"] = "{}";
         o["online"] = online;
         o["create_time"] = CreateTime.ToString("yyyy-MM-ddTHH:mm:ssZ");
