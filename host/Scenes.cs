@@ -219,6 +219,7 @@ public static class Scenes
         Child(client.Image_liXian_perfab_public, "btn_ok").AddComponent<ButtonClick_liXian>();
         Child(client.Image_ShuoMing_perfab, "btn_ok").AddComponent<ButtonClick_ShuoMing>();
         Child(client.Image_MingXie_perfab, "btn_ok").AddComponent<ButtonClick_CloseParent>();
+        Child(client.Image_XYC_commonNews_perfab_public, "btn_ok").AddComponent<ButtonClick_CloseParent>();
         Child(client.Image_MingXie_perfab, "btn_copy").AddComponent<ButtonClick_Copy>();    // the credits' text to copy
         Child(client.Image_BuyXYC_perfab_public, "btn_ok").AddComponent<ButtonClick_BuyInfoOK>();
         Child(client.img_ReStartGame_perfab, "btn_ok").AddComponent<ButtonClick_ReStart>();
@@ -228,6 +229,9 @@ public static class Scenes
         client.img_JiaoChengOne_public.gameObject.AddComponent<ButtonClick_jiaoCheng_one>();
         client.img_JiaoChengThree_public.gameObject.AddComponent<Button>();
         client.img_JiaoChengThree_public.gameObject.AddComponent<ButtonClick_jiaoCheng_three>();
+        // the fingers of the steps that C_Client doesn't move itself (step two's) bob while their step shows
+        foreach (Image step in new[] { client.img_JiaoChengOne_public, client.img_JiaoChengThree_public, client.img_JiaoChengFour_public })
+            step.transform.Find("img_shouZhi").gameObject.AddComponent<ShouZhiTiaoDong>();
         Click(win.img_News_OldBOSS_public, "btn_ok", win, "click_oldBOSSOK").AddComponent<Auto_ClickOldBoss>();
         win.btn_NewBossOk.onClick.AddPersistentListener(win, "click_newBOSSOK");
         win.btn_NewBossOk.gameObject.AddComponent<Auto_ClickNewBoss>();

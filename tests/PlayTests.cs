@@ -26,6 +26,11 @@ public class PlayTests
         Assert.DoesNotContain("img_pingBiSoldier", s);
         Assert.Contains("img_pingBiTopBtn_public(Clone) [shown]", s);
         Assert.Contains("img_JiaoChengOne_public(Clone) [shown]", s);
+        Transform finger = At("img_JiaoChengOne_public(Clone)/img_shouZhi").transform;   // bobs 40 up and back
+        game.Wait(1.0);
+        Assert.InRange(finger.localPosition.y, 25f, 40f);
+        game.Wait(1.2);
+        Assert.InRange(finger.localPosition.y, 0f, 15f);
 
         s = game.Run("click img_JiaoChengOne_public(Clone)", "screen");  // opens the first soldier's panel
         Assert.Contains("info_txts_public_1: 升级攻击力 等级 1", s);
@@ -233,7 +238,6 @@ public class PlayTests
         int clicks = 0;
         var boss = Make("c"); boss.AddComponent<Button>().onClick.AddListener(() => clicks++);
         boss.AddComponent<Auto_ClickOldBoss>();
-        var finger = Make("d").AddComponent<ShouZhiTiaoDong>();
         var android = Make("e").AddComponent<PlatformActiveController>();
         android.platforms = new[] { RuntimePlatform.Android };
         var here = Make("f").AddComponent<PlatformActiveController>();
@@ -253,11 +257,8 @@ public class PlayTests
         game.Wait(1.0);
         Assert.Equal(1, clicks);
         Assert.True(shortLived == null);
-        Assert.InRange(finger.transform.localPosition.y, 25f, 40f);
-        game.Wait(1.2);
-        Assert.InRange(finger.transform.localPosition.y, 0f, 15f);
         Assert.True(auto != null);
-        game.Wait(1.8);
+        game.Wait(3.0);
         Assert.True(auto == null);                        // 4 s
         Assert.Contains(GUILayout.Labels, l => float.Parse(l) > 10);   // the FPS label
     }

@@ -143,6 +143,10 @@ public class ProgressTests
         D.WhichBOSS = 13; D.HP = 1; D.ATK_u = 100; D.GameTime = 1000; D.TongGuanCiShu_new = 1;
         game.Run("tap C_Client.click_UAttack");
         Assert.Contains(D.ShengQis, q => q.BianHao == 16);             // the necklace, besides four drawn
+        string popup = "Image_XYC_commonNews_perfab_public(Clone)";      // one a relic gained or levelled, each closed by its OK
+        Assert.Equal(6, game.Screen().Split(popup + "/txt_title: ").Length - 1);
+        for (int i = 0; i < 6; i++) game.Run("click " + popup + "/btn_ok");
+        Assert.DoesNotContain(popup, game.Screen());
         game.Wait(1.1);
         int errors = Debug.Errors.Count;
         string s = game.Run("click img_News_OldBOSS_public/btn_ok", "screen");

@@ -138,7 +138,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
-            if (typeof(Transform).IsAssignableFrom(type)) return GetComponent(type);
+            if (typeof(Transform).IsAssignableFrom(type)) return transform;     // its one transform, also once destroyed
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObjectField = this;
             c.name = name;
