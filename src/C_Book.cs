@@ -5,7 +5,7 @@
  * values between it and its UI. Worship bonuses are added to C_Date by Effect_ChongBai and must be
  * removed by UnEffect_ChongBai before which_ChongBai changes, because both branch on its current
  * value. Three worships also start self-rearming timers that keep running while which_ChongBai
- * still matches.
+ * still matches and no reset came between.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -381,13 +381,15 @@ public class C_Book : MonoBehaviour
                 break;
         }
     }
+    static int ChongBai_resetCount = 0;  //重置的次数：重置前挂着的定时循环不再续上
     /// <summary>
     /// Mirrors Effect_ChongBai step by step, so it must run while which_ChongBai still holds the
     /// worship being removed. It does not stop timers; a pending wait still runs its body once,
-    /// then the chain ends because the re-arm check fails.
+    /// then the chain ends because the reset count it was armed with is out of date.
     /// </summary>
     public static void UnEffect_ChongBai()//选择了崇拜之后，迟点重置的话就会要撤销这些效果
     {
+        ChongBai_resetCount++;
         switch (C_Date.Instance.which_ChongBai)
         {
             case 0://------------------食道之神
@@ -429,7 +431,8 @@ public class C_Book : MonoBehaviour
     static void Effect_ChongBai_GangTie()
     {
         // The check runs each time the loop re-arms, so the chain continues only while worship 1
-        // is still active.
+        // is still active and has not been reset since.
+        int resetCount = ChongBai_resetCount;
         if (C_Date.Instance.which_ChongBai == 1)
         {
             Timer.Wait(40, delegate
@@ -452,27 +455,29 @@ public class C_Book : MonoBehaviour
                 }
 
                 C_Client.change_Both(ATKall);
-                Effect_ChongBai_GangTie();
+                if (resetCount == ChongBai_resetCount) Effect_ChongBai_GangTie();
             });
         }
     }
 
     static void Effect_ChongBai_BingShuang()
     {
+        int resetCount = ChongBai_resetCount;
         if (C_Date.Instance.which_ChongBai == 2)
         {
             Timer.Wait(100, delegate
             {
                 // Every 100 seconds it calls C_pan_ZiYuan.toBuild with 2, then re-arms while
-                // worship 2 stays active.
+                // worship 2 stays active and has not been reset since.
                 C_pan_ZiYuan.toBuild(2);
-                Effect_ChongBai_BingShuang();
+                if (resetCount == ChongBai_resetCount) Effect_ChongBai_BingShuang();
             });
         }
     }
 
     static void Effect_ChongBai_ShenSheng()
     {
+        int resetCount = ChongBai_resetCount;
         if (C_Date.Instance.which_ChongBai == 5)
         {
             Timer.Wait(30, delegate
@@ -492,7 +497,7 @@ public class C_Book : MonoBehaviour
                     C_pan_Soldier.public_addATK(i,ATKall);
                     C_Client.show_SkillTxt(i, LanguageUtils.GetTranslation("神圣欧拉祝福:+") + ATKall.ToString() + LanguageUtils.GetTranslation("攻击力"));
                 }
-                Effect_ChongBai_ShenSheng();
+                if (resetCount == ChongBai_resetCount) Effect_ChongBai_ShenSheng();
             });
         }
     }
@@ -662,7 +667,7 @@ public class C_Book : MonoBehaviour
             de.index = (i + 1);
             // Bars are scaled to 0 to 1000 of the top value; with max 4 and damage 1,
             // damagePercent is 250.
-            de.damagePercent = (float)(de.damage / max)*1000;
+            de.damagePercent = max > 0 ? (float)(de.damage / max)*1000 : 0;
 
             // Rows come from SimplePool, and click_Close_Show_DamPaiHang returns them to it, so
             // every refresh reuses the same objects.

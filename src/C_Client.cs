@@ -521,7 +521,6 @@ public class C_Client : MonoBehaviour {
         {
             SimplePool.Despawn(a_txt.gameObject);
         });
-        Destroy(a_txt.gameObject, 1.5f);
     }
 
     //攻击按钮

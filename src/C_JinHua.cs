@@ -85,7 +85,7 @@ public class C_JinHua : MonoBehaviour
                     do
                     {
                         redSkill = UnityEngine.Random.Range(0, 26);
-                    } while (redSkill == 18);
+                    } while (redSkill == 18 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
                 }
                 if (theJinHua == 30)
                 {
@@ -94,7 +94,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 18 || redSkill == 9);
+                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
                     }
                 }
                 if (theJinHua == 33)
@@ -104,7 +104,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 18 || redSkill == 9);
+                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
                     }
                 }
                 if (theJinHua == 35)
@@ -114,7 +114,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 9);
+                        } while (redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
                     }
                 }
             }
@@ -145,7 +145,7 @@ public class C_JinHua : MonoBehaviour
                     do
                     {
                         redSkill = UnityEngine.Random.Range(0, 19);
-                    } while (redSkill == 17);
+                    } while (redSkill == 17 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
                 }
             }
             C_Date.Instance.guYongs[theJinHua].Skills[3] = theReturnSkill(redSkill);

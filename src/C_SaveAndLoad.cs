@@ -11,7 +11,6 @@ public class C_SaveAndLoad : MonoBehaviour
 {
     void Start()
     {
-        StartCoroutine(timeToSave());
         StartCoroutine(timeToLoad());
     }
     IEnumerator timeToLoad()
@@ -196,12 +195,13 @@ public class C_SaveAndLoad : MonoBehaviour
                     Debug.Log("load " + www.text);
                     StartCoroutine(toLoad_Gold());
                     StartCoroutine(toLoad_HP());
-                    StartCoroutine(toLoad_whichHaveGuYong());
+                    yield return StartCoroutine(toLoad_whichHaveGuYong());
                     StartCoroutine(toLoad_howATKLv());
                     StartCoroutine(toLoad_howAttCDLv());
                     StartCoroutine(toLoad_howATK());
                     StartCoroutine(toLoad_howAttCD());
                 }
+                StartCoroutine(timeToSave());
                 }
             }
         }
@@ -210,16 +210,24 @@ public class C_SaveAndLoad : MonoBehaviour
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "Gold.json");
         yield return www;
-        C_Date.Instance.Gold = long.Parse(www.text);
-        C_Client.show_Gold();
+        long gold;
+        if (long.TryParse(www.text, out gold))
+        {
+            C_Date.Instance.Gold = gold;
+            C_Client.show_Gold();
+        }
         Debug.Log("toLoad_Gold");
     }
     IEnumerator toLoad_HP()
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "HP.json");
         yield return www;
-        C_Date.Instance.HP = long.Parse(www.text);
-        C_Client.show_HP();
+        long hp;
+        if (long.TryParse(www.text, out hp))
+        {
+            C_Date.Instance.HP = hp;
+            C_Client.show_HP();
+        }
         Debug.Log("toLoad_HP");
     }
     // 用于托管json数据的全局变量
@@ -234,6 +242,10 @@ public class C_SaveAndLoad : MonoBehaviour
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "whichHaveGuYong.json");
         yield return www;
+        if (www.error != null)
+        {
+            yield break;
+        }
         json_whichHaveGuYong_load = www.text;
         if (www.isDone == true)
         {
@@ -261,6 +273,10 @@ public class C_SaveAndLoad : MonoBehaviour
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howATKLv.json");
         yield return www;
+        if (www.error != null)
+        {
+            yield break;
+        }
         json_howATKLv_load = www.text;
         if (www.isDone == true)
         {
@@ -303,6 +319,10 @@ public class C_SaveAndLoad : MonoBehaviour
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howAttCDLv.json");
         yield return www;
+        if (www.error != null)
+        {
+            yield break;
+        }
         json_howAttCDLv_load = www.text;
         if (www.isDone == true)
         {
@@ -360,6 +380,10 @@ public class C_SaveAndLoad : MonoBehaviour
     {
         var www = new WWW("https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howAttCD.json");
         yield return www;
+        if (www.error != null)
+        {
+            yield break;
+        }
         json_howAttCD_load = www.text;
         if (www.isDone == true)
         {

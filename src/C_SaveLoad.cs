@@ -42,6 +42,7 @@ public class C_SaveLoad : MonoBehaviour
         var beiJingShiJianChuo = await GameDataManager.Instance.LoadTimeStampData();
         var str_beiJingShiJianChuo = beiJingShiJianChuo * 1000;
         SavePrefsManager.SetString("theSaveTime", str_beiJingShiJianChuo.ToString());
+        SavePrefsManager.Save();
     }
 
 
@@ -555,7 +556,7 @@ public class C_SaveLoad : MonoBehaviour
 
             if (SavePrefsManager.HasKey("isNewWorld"))
             {
-                C_Date.Instance.isNewWorld = 1;
+                C_Date.Instance.isNewWorld = SavePrefsManager.GetInt("isNewWorld");
             }
 
             C_Date.Instance.isGameEnd = SavePrefsManager.GetInt("isGameEnd");

@@ -161,7 +161,7 @@ public static class GameUtil
         int S = Second % 60;
         if (Minute != 0)
         {
-            return Minute + ":" + S;
+            return Minute + ":" + S.ToString("00");
         }
         else return S.ToString();
 

@@ -107,6 +107,7 @@ public class LoginConfig : ConfigBehaviour
         catch (System.Exception e)
         {
             Debug.LogError(e);
+            Singleton<UIManager>.Instance.HideWaitingUI();
             if (!"游戏版本过旧".Equals(e.Message))
             {
                 Debug.Log(e.Message);
@@ -118,6 +119,7 @@ public class LoginConfig : ConfigBehaviour
 
     void OnLoginFailed(string reason)
     {
+        Singleton<UIManager>.Instance.HideWaitingUI();
         Singleton<UIManager>.Instance.ShowTips("登录失败，请检查网络");
         Singleton<LoginManager>.Instance.Log("登录失败：" + reason);
     }

@@ -88,8 +88,8 @@ public class LoginManager : Singleton<LoginManager>
         print("LinkCustomAsync:" + id);
         try
         {
-            PlayerPrefs.SetString(UserIDPrefName, id);
             await Singleton<NakamaManager>.Instance.LinkCustomAsync(id);
+            PlayerPrefs.SetString(UserIDPrefName, id);
             Debug.Log("OnLinkSuccessed");
             OnLinkSuccessed();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Nakama;
 using UnityEngine;
@@ -12,6 +13,8 @@ public class NotificationsManager : Singleton<NotificationsManager>
     public Action<IApiNotification> OnNotification;
 
     public int listLimit = 100;
+    private string newCursor = null;
+    private HashSet<string> handledIds = new HashSet<string>();   //推送来的通知，之后列表里还会再列出一次
 
     private void Awake()
     {
@@ -35,6 +38,10 @@ public class NotificationsManager : Singleton<NotificationsManager>
 
     private void OnNormalNotification(IApiNotification notification)
     {
+        if (!handledIds.Add(notification.Id))
+        {
+            return;
+        }
         Log("OnNormalNotification:"+notification.Code+","+notification.Subject+","+notification.Content);
         //通用的通知格式{"args":[]}
         switch (notification.Code)
@@ -71,8 +78,6 @@ public class NotificationsManager : Singleton<NotificationsManager>
 
     public async Task ListNotificationsAsync()
     {
-        string newCursor = null;
-
          if (Singleton<NakamaManager>.Instance.Client == null || Singleton<NakamaManager>.Instance.Session == null)
         {
             return;

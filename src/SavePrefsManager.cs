@@ -116,6 +116,7 @@ public static class SavePrefsManager
         }
         catch (Exception e)
         {
+            Debug.LogError(e.ToString());
             C_Client.show_littleNews("保存云端数据出错！");
         }
     }

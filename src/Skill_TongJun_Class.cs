@@ -13,7 +13,7 @@ public class Skill_TongJun_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(0, 1000) <= 300f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long num = (long)(C_Date.Instance.Soldiers.Count * C_Date.Instance.Soldiers.Count * who.AddATK_LV * who.AddATK_LV);
+			long num = (long)C_Date.Instance.Soldiers.Count * C_Date.Instance.Soldiers.Count * who.AddATK_LV * who.AddATK_LV;
 			C_Client.change_Both(num, where);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("统军:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
 		}

@@ -43,7 +43,7 @@ class Timer : MonoBehaviour
                 {
                     if (item.func != null) item.func();
                 }
-                catch { continue; }
+                catch (Exception e) { Debug.LogError(e); }
             }
             else
             {

@@ -94,8 +94,18 @@ public class OnlineTests
     }
 
     [Fact]
-    public void OldVersionGetsUpdatePromptAndStays()
+    public void OldVersionGetsUpdatePrompt_NoServerGetsTip_BothStayFree()
     {
+        Environment.SetEnvironmentVariable("NAKAMA_PORT", "1");  // nothing listens there
+        try
+        {
+            var game = new Game("Scene_Login");
+            game.Run("tap Mob_Share.AuthorizeGuest");
+            game.WaitFor(() => game.Screen().Contains("登录失败，请检查网络"));
+            Assert.DoesNotContain("正在登录中", game.Screen());
+        }
+        finally { Environment.SetEnvironmentVariable("NAKAMA_PORT", new Uri(NakamaServerFixture.Url).Port.ToString()); }
+
         Environment.SetEnvironmentVariable("GAME_VERSION", "0.1");
         try
         {
@@ -138,7 +148,7 @@ public class OnlineTests
     {
         var game = Game.NewPlayer("勇者丙");
         string device = File.ReadAllText(Path.Combine(game.DataDir, "device-id")).Trim();
-        Push(new { device_id = device, code = 1, subject = "获得 {0} 幸运草！", content = "{\"args\":[\"7\"]}" });
+        Push(new { device_id = device, code = 1, subject = "获得 {0} 幸运草！", content = "{\"args\":[\"7\"]}", persistent = "true" });
         Push(new { device_id = device, code = -2, subject = "", content = "{}" });
         Push(new { device_id = device, code = -3, subject = "", content = "{}" });
         Push(new { device_id = device, code = 404, subject = NakamaManager.Instance.authToken, content = "{}" });
@@ -158,6 +168,10 @@ public class OnlineTests
         game.Run("tap Mob_Share.AuthorizeGuest");
         game.WaitFor(Game.InMain);
         Assert.Contains("Tip:欢迎回来,{\"args\":[]}", UnityEngine.Debug.Lines);  // its tip showed in the login scene, left with it
+        NotificationsManager.Instance.OnApplicationFocus(true);   // back in the game: only new ones are listed
+        game.Wait(0.5);
+        Assert.Single(UnityEngine.Debug.Lines, l => l == "Tip:欢迎回来,{\"args\":[]}");
+        Assert.Single(UnityEngine.Debug.Lines, l => l == "Tip:获得 {0} 幸运草！,{\"args\":[\"7\"]}");  // pushed before, not listed again
         game.Quit();
     }
 
@@ -182,6 +196,7 @@ public class OnlineTests
         new Game("Scene_Login", game.DataDir);
         game.WaitFor(() => game.Screen().Contains("存在作弊行为，请联系管理员"));
         Assert.Equal("Scene_Login", SceneManager.GetActiveScene().name);
+        Assert.DoesNotContain("自动登录中", game.Screen());          // the waiting overlay is gone
     }
 
     [Fact]

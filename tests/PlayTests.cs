@@ -112,6 +112,11 @@ public class PlayTests
         s = game.Screen();
         Assert.Contains("btn_theBoss_public/perfab_txt_damageAtBoss_public(Clone): -9", s);
         Assert.DoesNotContain("perfab_txt_damage_public(Clone): 9", s);
+        D.diXiaoHao = 0;
+        C_Client.change_Both(4);
+        GameObject art = At("btn_theBoss_public/pf_Arttxt_DamAtBoss_public(Clone)");
+        game.Wait(1.7);
+        Assert.True(art != null);                         // the art-text number went back to its pool, not destroyed
 
         D.eventTime = 1; D.XingYunCao = 0;                // the events timer: a breeze brings 7 to 13 clovers
         game.Wait(1.3);

@@ -1,6 +1,7 @@
 // Scene_Main progress (issue 9): relics, evolution, beating a boss and the ending, the world restart, the book screen.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -15,6 +16,19 @@ public class ProgressTests
         var game = new Game();
         game.Wait(0.3);
         return game;
+    }
+
+    /// <summary>Makes the Timer's pending waits armed by that method due now, as if their time had passed; returns how many.</summary>
+    static int DueNow(string method)
+    {
+        const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+        Type timer = Type.GetType("Timer, Assembly-CSharp");
+        object t = timer.GetField("mTimer", all).GetValue(null);
+        int n = 0;
+        foreach (string list in new[] { "mWait", "mAdd" })
+            foreach (object d in (System.Collections.IEnumerable)timer.GetField(list, all).GetValue(t))
+                if (((Delegate)d.GetType().GetField("func").GetValue(d)).Method.Name.Contains(method)) { d.GetType().GetField("time").SetValue(d, 0L); n++; }
+        return n;
     }
 
     [Fact]
@@ -251,6 +265,10 @@ public class ProgressTests
         Assert.Contains("txt_ChongBai_Title: 选择你的崇拜", s);
         Assert.Contains("当前未选择崇拜，无需重置。", game.Run("click Image_ChongBai/btn_reset", "screen"));
         game.Run("click Image_ChongBai/btn_ok");
+        game.Run("tap C_Book.click_ChongBai", "click Button_CBs_5", "click Image_ChongBai/btn_ok");  // the same worship again
+        Assert.Equal(2, DueNow("Effect_ChongBai_ShenSheng"));          // the wait from before the reset, and the new one
+        game.Wait(0.1);
+        Assert.Equal(1, DueNow("Effect_ChongBai_ShenSheng"));          // only the new chain goes on
 
         D.isWin = true;                                                 // no hits land meanwhile
         D.DamPaiHang_One[0] = 5; D.DamPaiHang_One[1] = 70;

@@ -63,10 +63,20 @@ public class SaveLoadTests
         game.Quit();
     }
 
+    /// <summary>The server time of the last save, as the save file on disk holds it (0 without one).</summary>
+    static long SavedTime()
+    {
+        var save = JsonUtility.FromJson<FileBasedPrefsSaveFileModel>(FileBasedPrefs.DataScrambler(FileBasedPrefs.GetSaveFileAsJson()));
+        return long.Parse((string)save.GetValueFromKey("theSaveTime", "0"));
+    }
+
     [Fact]
     public void OfflinePopupAfterTwoMinutes_OkPaysIt()
     {
         var game = Login();
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds() * 1000;
+        EngineLoop.Pause(true);                         // to the background: the save's server time reaches the file too
+        game.WaitFor(() => SavedTime() >= now, 3);
         game.Run("tap C_pan_ZiYuan.click_Build 0");     // 300 gold: more than a new player has
         Assert.Contains("金币 不足。", game.Screen());
         C_Date.Instance.Gold = 1000;

@@ -50,6 +50,14 @@ public class SkillTests
         C_Server.oneAttack(gong);
         Assert.Contains("准心一击:", game.Screen());
         Assert.Equal(D.Soldiers[gong].ATK + 20 + D.Soldiers[gong].AddATK_LV * 10, D.DamPaiHang_One[gong] - dam);
+
+        for (int g = 3; g < 9; g++) Hire(g);
+        int qi = Hire(11);                                    // 皇家骑士, 统军 from level 20: soldiers² × attack level² more
+        UpTo(qi, 20);
+        D.Soldiers[qi].AddATK_LV = 6000;
+        C_Server.oneAttack(qi);
+        long n = D.Soldiers.Count;
+        Assert.Contains("统军:<color=#ff0000>" + n * n * 6000 * 6000 + "</color>", game.Screen());
     }
 
     [Fact]
