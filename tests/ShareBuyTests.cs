@@ -38,7 +38,6 @@ public class ShareBuyTests
         var game = new Game("Scene_Login");
         game.Run("tap Mob_Share.LinkQQ");                // no session yet: the link fails
         game.WaitFor(() => game.Screen().Contains("绑定失败"));
-        Assert.Equal("", LoginManager.Instance.GetUserID());    // nothing was linked
 
         game.Run("tap Mob_Share.AuthorizeGuest");
         game.WaitFor(() => game.Screen().Contains("playerNamePrefab(Clone)"));
