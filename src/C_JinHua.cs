@@ -63,6 +63,7 @@ public class C_JinHua : MonoBehaviour
         if (C_Date.Instance.XingYunCao >= 60)
         {
             int redSkill = 0;
+            string nowSkillName = C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName;  //重掷时不能再掷到现有的第四技能
             if (C_Date.Instance.guYongs[theJinHua].Skills[3] == null)
             {
                 C_Date.Instance.howJinHuaMingEr--;
@@ -85,7 +86,7 @@ public class C_JinHua : MonoBehaviour
                     do
                     {
                         redSkill = UnityEngine.Random.Range(0, 26);
-                    } while (redSkill == 18 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
+                    } while (redSkill == 18 || theReturnSkill(redSkill).SkillName == nowSkillName);
                 }
                 if (theJinHua == 30)
                 {
@@ -94,7 +95,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
+                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == nowSkillName);
                     }
                 }
                 if (theJinHua == 33)
@@ -104,7 +105,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
+                        } while (redSkill == 18 || redSkill == 9 || theReturnSkill(redSkill).SkillName == nowSkillName);
                     }
                 }
                 if (theJinHua == 35)
@@ -114,7 +115,7 @@ public class C_JinHua : MonoBehaviour
                         do
                         {
                             redSkill = UnityEngine.Random.Range(0, 26);
-                        } while (redSkill == 9 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
+                        } while (redSkill == 9 || theReturnSkill(redSkill).SkillName == nowSkillName);
                     }
                 }
             }
@@ -145,7 +146,7 @@ public class C_JinHua : MonoBehaviour
                     do
                     {
                         redSkill = UnityEngine.Random.Range(0, 19);
-                    } while (redSkill == 17 || theReturnSkill(redSkill).SkillName == C_Date.Instance.guYongs[theJinHua].Skills[3]?.SkillName);
+                    } while (redSkill == 17 || theReturnSkill(redSkill).SkillName == nowSkillName);
                 }
             }
             C_Date.Instance.guYongs[theJinHua].Skills[3] = theReturnSkill(redSkill);
