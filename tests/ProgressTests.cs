@@ -1,4 +1,4 @@
-// Scene_Main progress (issue 9): relics, evolution, beating a boss and the ending, the world restart, the book screen.
+// Scene_Main progress: relics, evolution, beating a boss and the ending, the world restart, the book screen.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Saving and loading (issue 7) and the old cloud link (issue 11), driven as a player: a logged-in player
+// Saving and loading and the old cloud link, driven as a player: a logged-in player
 // keeps a save file (laid over by the Nakama cloud copy at login), a player without login keeps ObscuredPrefs.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Issue 3: each kind of skill event through the calls the game makes (hire, attack, upgrades, evolution).
+// Each kind of skill event through the calls the game makes (hire, attack, upgrades, evolution).
 using Xunit;
 
 public class SkillTests

@@ -1,4 +1,4 @@
-// Issue 5: the clover count on screen and the daily gift, through the panel as the game calls it.
+// The clover count on screen and the daily gift, through the panel as the game calls it.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Issue 4: resources and buildings through the panel's own methods (the build button, harvests, toBuild).
+// Resources and buildings through the panel's own methods (the build button, harvests, toBuild).
 using Xunit;
 
 public class ZiYuanTests
