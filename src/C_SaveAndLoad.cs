@@ -86,7 +86,7 @@ public class C_SaveAndLoad : MonoBehaviour
         C_Date.Instance.howATKLv.Add(-1);
         for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
         {
-            C_Date.Instance.howATKLv.Add((int)C_Date.Instance.Soldiers[i].AddATK_LV);
+            C_Date.Instance.howATKLv.Add(C_Date.Instance.Soldiers[i].AddATK_LV);
         }
         json_howATKLv = LitJson.JsonMapper.ToJson(C_Date.Instance.howATKLv);
         string url = "https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howATKLv.json";
@@ -110,7 +110,7 @@ public class C_SaveAndLoad : MonoBehaviour
         C_Date.Instance.howAttCDLv.Add(-1);
         for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
         {
-            C_Date.Instance.howAttCDLv.Add((int)C_Date.Instance.Soldiers[i].costAttCD_LV);
+            C_Date.Instance.howAttCDLv.Add(C_Date.Instance.Soldiers[i].costAttCD_LV);
         }
         json_howAttCDLv = LitJson.JsonMapper.ToJson(C_Date.Instance.howAttCDLv);
         string url = "https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howAttCDLv.json";
@@ -134,7 +134,7 @@ public class C_SaveAndLoad : MonoBehaviour
         C_Date.Instance.howATK.Add(0);
         for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
         {
-            C_Date.Instance.howATK.Add((long)C_Date.Instance.Soldiers[i].ATK);
+            C_Date.Instance.howATK.Add(C_Date.Instance.Soldiers[i].ATK);
         }
         json_howATK = LitJson.JsonMapper.ToJson(C_Date.Instance.howATK);
         string url = "https://save-backend.example/IDs/" + "ID:" + SystemInfo.deviceUniqueIdentifier.ToString() + "/" + "howATK.json";

@@ -40,8 +40,8 @@ public class C_SaveLoad : MonoBehaviour
     async public void getAndSaveTheRealTime()
     {
         var beiJingShiJianChuo = await GameDataManager.Instance.LoadTimeStampData();
-        var str_beiJingShiJianChuo = beiJingShiJianChuo * 1000;
-        SavePrefsManager.SetString("theSaveTime", str_beiJingShiJianChuo.ToString());
+        var beiJingShiJianChuo_ms = beiJingShiJianChuo * 1000;
+        SavePrefsManager.SetString("theSaveTime", beiJingShiJianChuo_ms.ToString());
         SavePrefsManager.Save();
     }
 
@@ -589,8 +589,8 @@ public class C_SaveLoad : MonoBehaviour
                 }
                 for (int i = 0; i < howManySoldier; i++)
                 {
-                    var tempv = SavePrefsManager.GetFloat("howAttCD" + i).ToString();
-                    C_Date.Instance.Soldiers[i].AttCD = System.Convert.ToDouble(tempv);
+                    var str_AttCD = SavePrefsManager.GetFloat("howAttCD" + i).ToString();
+                    C_Date.Instance.Soldiers[i].AttCD = System.Convert.ToDouble(str_AttCD);
                     C_pan_Soldier.showSoldierDate(i);
                 }
             }
@@ -607,10 +607,10 @@ public class C_SaveLoad : MonoBehaviour
 
 	async void getTheRealTimeNowAndLoad()
 	{
-        var peiJingShiJianChuo = await GameDataManager.Instance.LoadTimeStampData();
-        var str_peiJingShiJianChuo = peiJingShiJianChuo * 1000;
+        var beiJingShiJianChuo = await GameDataManager.Instance.LoadTimeStampData();
+        var beiJingShiJianChuo_ms = beiJingShiJianChuo * 1000;
         realTime_save = SavePrefsManager.GetString("theSaveTime","");
-        realTime_now = str_peiJingShiJianChuo.ToString();
+        realTime_now = beiJingShiJianChuo_ms.ToString();
 
 
 
@@ -746,21 +746,21 @@ public class C_SaveLoad : MonoBehaviour
                         if (C_Date.Instance.ShengQis[i].BianHao == 15)
                         {
                             int temp_lv = C_Date.Instance.ShengQis[i].LV;
-                            long temp_getZiYuan = 0;
+                            long temp_getGold = 0;
                             for (int j = 0; j < C_Date.Instance.Soldiers.Count; j++)
                             {
                                 int toAddNum = (int)((haoDe_ms * 0.05 / C_Date.Instance.Soldiers[j].AttCD));
                                 if (toAddNum > 0)
                                 {
-                                    temp_getZiYuan += (long)(toAddNum * C_Date.Instance.Soldiers[j].ATK * (0.35+(temp_lv * 0.15)));
+                                    temp_getGold += (long)(toAddNum * C_Date.Instance.Soldiers[j].ATK * (0.35+(temp_lv * 0.15)));
                                 }
-                                if (temp_getZiYuan > 9000000000000000000 || temp_getZiYuan < 0)
+                                if (temp_getGold > 9000000000000000000 || temp_getGold < 0)
                                 {
-                                    temp_getZiYuan = 9000000000000000000;
+                                    temp_getGold = 9000000000000000000;
                                 }
                             }
-                            C_Client.add_Gold(temp_getZiYuan);
-                            C_Client.show_ImageAndBtnOK_commonNews(LanguageUtils.GetTranslation("离线期间，通过黄金权杖获得了{0}金币！", "<color=#ffff00>" + temp_getZiYuan + "</color>"), ShengQiSprite.ShengQiSprites[15]);
+                            C_Client.add_Gold(temp_getGold);
+                            C_Client.show_ImageAndBtnOK_commonNews(LanguageUtils.GetTranslation("离线期间，通过黄金权杖获得了{0}金币！", "<color=#ffff00>" + temp_getGold + "</color>"), ShengQiSprite.ShengQiSprites[15]);
                             break;
                         }
 

@@ -446,9 +446,9 @@ public class C_Win_New : MonoBehaviour
 
         C_Date.Instance.ifCanAutoSave = false;
         
-        int ssjLength = C_Date.Instance.ShengQis.Count;
-        SavePrefsManager.SetInt("howMuchShengQi", ssjLength);
-        for (int i = 0; i < ssjLength; i++)
+        int howMuchShengQi = C_Date.Instance.ShengQis.Count;
+        SavePrefsManager.SetInt("howMuchShengQi", howMuchShengQi);
+        for (int i = 0; i < howMuchShengQi; i++)
         {
             SavePrefsManager.SetInt("ShengQiBianHao" + i, C_Date.Instance.ShengQis[i].BianHao);
             SavePrefsManager.SetInt("ShengQiLV" + i, C_Date.Instance.ShengQis[i].LV);
@@ -477,14 +477,14 @@ public class C_Win_New : MonoBehaviour
         //计算排名===========================================
         for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
         {
-            long ATK = (long)(C_Date.Instance.Soldiers[i].ATK / C_Date.Instance.Soldiers[i].AttCD);
+            long soldierDPS = (long)(C_Date.Instance.Soldiers[i].ATK / C_Date.Instance.Soldiers[i].AttCD);
 
-            if (ATK > 9000000000000000000 || ATK < 0)
+            if (soldierDPS > 9000000000000000000 || soldierDPS < 0)
             {
                 //防止出现奇奇怪怪的负数
-                ATK = 9000000000000000000;
+                soldierDPS = 9000000000000000000;
             }
-            armyDPS += ATK;
+            armyDPS += soldierDPS;
             if (armyDPS > 9200000000000000000 || armyDPS < 0)
             {
                 //防止出现奇奇怪怪的负数
@@ -492,9 +492,9 @@ public class C_Win_New : MonoBehaviour
                 armyDPS = 9200000000000000000;
 
             }
-            if (ZuiQiangSoldier < ATK)
+            if (ZuiQiangSoldier < soldierDPS)
             {
-                ZuiQiangSoldier = ATK;
+                ZuiQiangSoldier = soldierDPS;
             }
         }
 

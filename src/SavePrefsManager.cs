@@ -75,7 +75,7 @@ public static class SavePrefsManager
         return Convert.ToBase64String(data);
     }
     public static string Base64ToJson(string base64) {
-        return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(base64)); ;
+        return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(base64));
     }
 
     /// <summary>
