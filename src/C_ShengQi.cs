@@ -89,11 +89,11 @@ public class C_ShengQi : MonoBehaviour
 
     private static int getTheShengQiNum(GameObject xGB)
     {
-        string txt_name = xGB.transform.Find("Text_Name").GetComponent<Text>().text;
+        string name = xGB.transform.Find("Text_Name").GetComponent<Text>().text;
         int whoNum = -1;
         for (int i = 0; i < C_Date.Instance.ShengQis.Count; i++)
         {
-            if (txt_name.Equals(LanguageUtils.GetTranslation("Weapon/" + C_Date.Instance.ShengQis[i].Name)))
+            if (name.Equals(LanguageUtils.GetTranslation("Weapon/" + C_Date.Instance.ShengQis[i].Name)))
             {
                 whoNum = i;
                 break;
@@ -250,8 +250,7 @@ public class C_ShengQi : MonoBehaviour
     {
         if (C_Date.Instance.ShengQis[x].LV < 999998)
         {
-            string thewhat = C_Date.Instance.ShengQis[x].Name;
-            switch (thewhat)
+            switch (C_Date.Instance.ShengQis[x].Name)
             {
                 case "光之圣剑":
                     C_Date.Instance.ATK_CanShu[5] += 0.04;

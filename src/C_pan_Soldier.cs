@@ -137,26 +137,26 @@ public class C_pan_Soldier : MonoBehaviour
 				theSoldierInShowPanel.transform.Find("txt_attcd_num").GetComponent<Text>().text = C_Date.Instance.Soldiers[wherex].AttCD + LanguageUtils.GetTranslation("秒");
 
 				BaseSoldierClass a = C_Date.Instance.Soldiers[wherex];
-				string theZhanDouLiString = "";
+				string theSkillsString = "";
 				// Only skills whose unlock level has been reached appear in the row, each in
 				// brackets, in slot order 0 to 3; the Skills array needs at least four entries.
 				if (a.Skills[0] != null && a.LV >= a.Skills[0].UnlockLV)
 				{
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[0].SkillName) + "]";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[0].SkillName) + "]";
 				}
 				if (a.Skills[1] != null && a.LV >= a.Skills[1].UnlockLV)
 				{
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[1].SkillName) + "]";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[1].SkillName) + "]";
 				}
 				if (a.Skills[2] != null && a.LV >= a.Skills[2].UnlockLV)
 				{
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[2].SkillName) + "]";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[2].SkillName) + "]";
 				}
 				if (a.Skills[3] != null && a.LV >= a.Skills[3].UnlockLV)
 				{
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[3].SkillName) + "]";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[3].SkillName) + "]";
 				}
-				theSoldierInShowPanel.transform.Find("txt_skills").GetComponent<Text>().text = theZhanDouLiString;
+				theSoldierInShowPanel.transform.Find("txt_skills").GetComponent<Text>().text = theSkillsString;
 		}
 
 		/// <summary>
@@ -262,49 +262,49 @@ public class C_pan_Soldier : MonoBehaviour
 								info_txts[8].GetComponent<Text>().color = Color.black;
 						}
 				}
-            string theZhanDouLiString = "";
+            string theSkillsString = "";
 				if (a.Skills[0] != null)
 				{
-						theZhanDouLiString = "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[0].SkillName) + "]";
+						theSkillsString = "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[0].SkillName) + "]";
 						// Locked skills still show, with their unlock level in a brown rich-text
 						// tag, so the Text component needs rich text enabled.
 						if (a.LV < a.Skills[0].UnlockLV)
 						{
-								theZhanDouLiString +="(<color=#A0522D>"+ LanguageUtils.GetTranslation("等级") + a.Skills[0].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
+								theSkillsString +="(<color=#A0522D>"+ LanguageUtils.GetTranslation("等级") + a.Skills[0].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
 						}
-						theZhanDouLiString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[0].SkillDescription);
+						theSkillsString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[0].SkillDescription);
 				}
 				if (a.Skills[1] != null)
 				{
-						theZhanDouLiString += "\n\n";
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[1].SkillName) + "]";
+						theSkillsString += "\n\n";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[1].SkillName) + "]";
 						if (a.LV < a.Skills[1].UnlockLV)
 						{
-								theZhanDouLiString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[1].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
+								theSkillsString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[1].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
 						}
-						theZhanDouLiString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[1].SkillDescription);
+						theSkillsString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[1].SkillDescription);
 				}
 				if (a.Skills[2] != null)
 				{
-						theZhanDouLiString += "\n\n";
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[2].SkillName) + "]";
+						theSkillsString += "\n\n";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[2].SkillName) + "]";
 						if (a.LV < a.Skills[2].UnlockLV)
 						{
-								theZhanDouLiString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[2].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
+								theSkillsString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[2].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
 						}
-						theZhanDouLiString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[2].SkillDescription);
+						theSkillsString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[2].SkillDescription);
 				}
 				if (a.Skills[3] != null)
 				{
-						theZhanDouLiString += "\n\n";
-						theZhanDouLiString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[3].SkillName) + "]";
+						theSkillsString += "\n\n";
+						theSkillsString += "[" + LanguageUtils.GetTranslation("SkillName/" + a.Skills[3].SkillName) + "]";
 						if (a.LV < a.Skills[3].UnlockLV)
 						{
-								theZhanDouLiString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[3].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
+								theSkillsString += "(<color=#A0522D>" + LanguageUtils.GetTranslation("等级") + a.Skills[3].UnlockLV + LanguageUtils.GetTranslation("解锁") + "</color>)";
 						}
-						theZhanDouLiString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[3].SkillDescription);
+						theSkillsString += "\n" + LanguageUtils.GetTranslation("SkillDesc/" + a.Skills[3].SkillDescription);
 				}
-				info_txts[9].text = theZhanDouLiString;
+				info_txts[9].text = theSkillsString;
 		}
 
 		/// <summary>
@@ -477,35 +477,35 @@ public class C_pan_Soldier : MonoBehaviour
 		/// </summary>
 		private static void LvUP(int x)
 		{
-				BaseSoldierClass theInAnInPanelSoldier = C_Date.Instance.Soldiers[x];
-				theInAnInPanelSoldier.LV++;
+				BaseSoldierClass who = C_Date.Instance.Soldiers[x];
+				who.LV++;
 
 				C_SpellSkill.toCheckSkill_LvUp(x);
 				C_SpellSkill.toCheckSkill_LvUp_common(x);
 
-				if (theInAnInPanelSoldier.LV == 50)
+				if (who.LV == 50)
 				{
 						// At level 50 attack and per-upgrade gain both double; an attack of 1,000
 						// with a gain of 40 becomes 2,000 and 80.
-						theInAnInPanelSoldier.ATK += theInAnInPanelSoldier.ATK;
-						theInAnInPanelSoldier.AddHowATK += theInAnInPanelSoldier.AddHowATK;
+						who.ATK += who.ATK;
+						who.AddHowATK += who.AddHowATK;
 				}
-				if (theInAnInPanelSoldier.LV == 75)
+				if (who.LV == 75)
 				{
 						// At level 75 the interval loses 20% truncated to four decimals: 1.5
 						// becomes 1.5 - 0.3 = 1.2, never below 0.02.
-						theInAnInPanelSoldier.AttCD -= theFourLittleNum(theInAnInPanelSoldier.AttCD * 0.2);
-						if (theInAnInPanelSoldier.AttCD < 0.02)
-								theInAnInPanelSoldier.AttCD = 0.02;
+						who.AttCD -= theFourLittleNum(who.AttCD * 0.2);
+						if (who.AttCD < 0.02)
+								who.AttCD = 0.02;
 				}
-				if (theInAnInPanelSoldier.LV == 100)
+				if (who.LV == 100)
 				{
-						theInAnInPanelSoldier.ATK += theInAnInPanelSoldier.ATK;
-						theInAnInPanelSoldier.AddHowATK += theInAnInPanelSoldier.AddHowATK;
+						who.ATK += who.ATK;
+						who.AddHowATK += who.AddHowATK;
 
-						theInAnInPanelSoldier.AttCD -= theFourLittleNum(theInAnInPanelSoldier.AttCD * 0.2);
-						if (theInAnInPanelSoldier.AttCD < 0.02)
-								theInAnInPanelSoldier.AttCD = 0.02;
+						who.AttCD -= theFourLittleNum(who.AttCD * 0.2);
+						if (who.AttCD < 0.02)
+								who.AttCD = 0.02;
 				}
 		}
 
