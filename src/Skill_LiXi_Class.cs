@@ -22,8 +22,8 @@ public class Skill_LiXi_Class : BaseSkillClass
         Timer.Wait(30, () => {
             if (!ifNewSkill)
             {
-                double xiafoo = 0.03 + 0.01 * (who.LV / 50);
-				long howMuch = (long)((long)C_Date.Instance.Gold * xiafoo);
+                double rate = 0.03 + 0.01 * (who.LV / 50);
+				long howMuch = (long)((long)C_Date.Instance.Gold * rate);
 				long max = who.ATK * 500;
 				if (max > 9000000000000000000 || max < 0)
 				{
@@ -54,8 +54,8 @@ public class Skill_LiXi_Class : BaseSkillClass
             {
                 if (who.Skills[3].SkillName == "利息")
                 {
-					double xiafoo = 0.03 + 0.01 * (who.LV / 50);
-					long howMuch = (long)((long)C_Date.Instance.Gold * xiafoo);
+					double rate = 0.03 + 0.01 * (who.LV / 50);
+					long howMuch = (long)((long)C_Date.Instance.Gold * rate);
 					long max = who.ATK * 500;
 					if (max > 9000000000000000000 || max < 0)
 					{

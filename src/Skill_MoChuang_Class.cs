@@ -115,28 +115,28 @@ public class Skill_MoChuang_Class : BaseSkillClass//魔创
 
     static string returnTheZiYuanName(int x)
     {
-        string naem = "";
+        string returnString = "";
         switch (x)
         {
             case 0:
-                naem = "面包";
+                returnString = "面包";
                 break;
             case 1:
-                naem = "钢铁";
+                returnString = "钢铁";
                 break;
             case 2:
-                naem = "冰霜";
+                returnString = "冰霜";
                 break;
             case 3:
-                naem = "烈焰";
+                returnString = "烈焰";
                 break;
             case 4:
-                naem = "魔能";
+                returnString = "魔能";
                 break;
             case 5:
-                naem = "神圣";
+                returnString = "神圣";
                 break;
         }
-        return naem;
+        return returnString;
     }
 }

@@ -23,8 +23,8 @@ public class Skill_MoPao_Class : BaseSkillClass
         Timer.Wait(20, () => {
             if (!ifNewSkill)
             {
-                int adoo= Random.Range(13, 24);
-                long howMuch = (long)(who.ATK * (adoo) * (float)C_Date.Instance.Skill_CanShu);
+                int beiShu= Random.Range(13, 24);
+                long howMuch = (long)(who.ATK * (beiShu) * (float)C_Date.Instance.Skill_CanShu);
 				if (howMuch > 9000000000000000000 || howMuch < 0)
 				{
 					howMuch = 9000000000000000000;
@@ -50,8 +50,8 @@ public class Skill_MoPao_Class : BaseSkillClass
             {
                 if (who.Skills[3].SkillName == "魔炮")
                 {
-                    int xoo = Random.Range(13, 24);
-                    long howMuch = (long)(who.ATK * (xoo) * (float)C_Date.Instance.Skill_CanShu);
+                    int beiShu = Random.Range(13, 24);
+                    long howMuch = (long)(who.ATK * (beiShu) * (float)C_Date.Instance.Skill_CanShu);
 					if (howMuch > 9000000000000000000 || howMuch < 0)
 					{
 						howMuch = 9000000000000000000;

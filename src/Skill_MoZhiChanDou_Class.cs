@@ -1,4 +1,3 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
@@ -22,7 +21,7 @@ public class Skill_MoZhiChanDou_Class : BaseSkillClass
 				Skill_MoZhiChanDou_Class.EffectCD = 30;
 				Skill_MoZhiChanDou_Class.AutoEffectCD = 75;
 				Skill_MoZhiChanDou_Class.MoZhiChanDou(who, where, 10);
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("魔之颤抖!", Array.Empty<object>()));
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("魔之颤抖!"));
 			}
 			Skill_MoZhiChanDou_Class.SkillEffect(who, where);
 		});
@@ -35,19 +34,19 @@ public class Skill_MoZhiChanDou_Class : BaseSkillClass
 			Skill_MoZhiChanDou_Class.EffectCD = 30;
 			Skill_MoZhiChanDou_Class.AutoEffectCD = 75;
 			Skill_MoZhiChanDou_Class.MoZhiChanDou(who, where, 10);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("魔之颤抖!", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("魔之颤抖!"));
 		}
 	}
 
 	private static void MoZhiChanDou(BaseSoldierClass who, int where, int how)
 	{
-		long num = who.ATK;
+		long howATK = who.ATK;
 		C_Server.oneAttack(where);
-		C_Client.show_SkillTxt(where, "<color=#ff0000>" + num.ToString() + "</color>");
+		C_Client.show_SkillTxt(where, "<color=#ff0000>" + howATK.ToString() + "</color>");
 		how--;
 		if (how > 0)
 		{
-			Timer.Wait(0.019999999552965164, delegate
+			Timer.Wait(0.02f, delegate
 			{
 				Skill_MoZhiChanDou_Class.MoZhiChanDou(who, where, how);
 			});

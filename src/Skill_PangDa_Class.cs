@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_PangDa_Class : BaseSkillClass
 {
 	public Skill_PangDa_Class()
@@ -11,8 +9,8 @@ public class Skill_PangDa_Class : BaseSkillClass
 
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		long num = (long)((double)who.ATK * 0.75);
-		C_Client.add_Gold(num);
-		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("庞大:额外金币+", Array.Empty<object>()) + num.ToString());
+		long howMuch = (long)(who.ATK * 0.75);
+		C_Client.add_Gold(howMuch);
+		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("庞大:额外金币+") + howMuch.ToString());
 	}
 }

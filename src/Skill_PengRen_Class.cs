@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_PengRen_Class : BaseSkillClass
 {
 	public Skill_PengRen_Class()
@@ -13,17 +11,17 @@ public class Skill_PengRen_Class : BaseSkillClass
 	{
 		Timer.Wait(10.0, delegate
 		{
-			int num = 1 + who.LV / 3;
-			C_pan_ZiYuan.changeZiYuan(0, (long)num);
+			int howMuch = 1 + who.LV / 3;
+			C_pan_ZiYuan.changeZiYuan(0, howMuch);
 			Skill_PengRen_Class.SkillEffect(who, where);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("烹饪:面包+", Array.Empty<object>()) + num.ToString());
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("烹饪:面包+") + howMuch.ToString());
 			if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 			{
 				Timer.Wait(0.1, delegate
 				{
 					C_Client.show_SkillTxt(where, "再次施法！");
-					C_pan_ZiYuan.changeZiYuan(0, (long)num);
-					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("烹饪:面包+", Array.Empty<object>()) + num.ToString());
+					C_pan_ZiYuan.changeZiYuan(0, howMuch);
+					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("烹饪:面包+") + howMuch.ToString());
 				});
 			}
 		});

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_QianNengJiFa_Class : BaseSkillClass
 {
 	public Skill_QianNengJiFa_Class()
@@ -14,7 +12,7 @@ public class Skill_QianNengJiFa_Class : BaseSkillClass
 		if (who.LV == 40)
 		{
 			C_pan_Soldier.public_addATK(where, 500L);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("潜能激发:攻击力+500", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("潜能激发:攻击力+500"));
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_QuanNeng_Class : BaseSkillClass
 {
 	public Skill_QuanNeng_Class()
@@ -15,18 +13,18 @@ public class Skill_QuanNeng_Class : BaseSkillClass
 		{
 			if (who.AttCD > 0.02)
 			{
-				double num = Skill_QuanNeng_Class.theFourLittleNum(who.AttCD * 0.01);
-				if (who.AttCD - num < 0.02)
+				double howAttCD = Skill_QuanNeng_Class.theFourLittleNum(who.AttCD * 0.01);
+				if (who.AttCD - howAttCD < 0.02)
 				{
-					num = who.AttCD - 0.02;
+					howAttCD = who.AttCD - 0.02;
 					who.AttCD = 0.02;
 				}
 				else
 				{
-					who.AttCD -= num;
+					who.AttCD -= howAttCD;
 				}
 				C_pan_Soldier.showSoldierDate(where);
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("全能:攻击间隔-", Array.Empty<object>()) + num.ToString());
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("全能:攻击间隔-") + howAttCD.ToString());
 				return;
 			}
 			who.AttCD = 0.02;
@@ -36,12 +34,12 @@ public class Skill_QuanNeng_Class : BaseSkillClass
 		{
 			long howATK = who.AddHowATK;
 			C_pan_Soldier.public_addATK(where, howATK);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("全能:攻击力+", Array.Empty<object>()) + howATK.ToString());
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("全能:攻击力+") + howATK.ToString());
 		}
 	}
 
 	private static double theFourLittleNum(double anum)
 	{
-		return (double)((int)(anum * 10000.0)) * 0.0001;
+		return (int)(anum * 10000.0) * 0.0001;
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_RongYanJianZao_Class : BaseSkillClass
 {
 	public Skill_RongYanJianZao_Class()
@@ -15,14 +13,14 @@ public class Skill_RongYanJianZao_Class : BaseSkillClass
 		{
 			C_pan_ZiYuan.toBuild(3);
 			Skill_RongYanJianZao_Class.SkillEffect(who, where);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("熔岩建造:升级了烈焰之房!", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("熔岩建造:升级了烈焰之房!"));
 			if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 			{
 				Timer.Wait(0.1, delegate
 				{
 					C_Client.show_SkillTxt(where, "再次施法！");
 					C_pan_ZiYuan.toBuild(3);
-					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("熔岩建造:升级了烈焰之房!", Array.Empty<object>()));
+					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("熔岩建造:升级了烈焰之房!"));
 				});
 			}
 		});

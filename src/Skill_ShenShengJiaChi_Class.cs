@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShenShengJiaChi_Class : BaseSkillClass
 {
 	public Skill_ShenShengJiaChi_Class()
@@ -15,12 +13,12 @@ public class Skill_ShenShengJiaChi_Class : BaseSkillClass
 		{
 			if (!ifNewSkill)
 			{
-				int num = 10 + who.LV * who.AddATK_LV * 7;
+				int howMuch = 10 + who.LV * who.AddATK_LV * 7;
 				for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
 				{
-					C_pan_Soldier.public_addATK(i, (long)num);
+					C_pan_Soldier.public_addATK(i, howMuch);
 				}
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+", Array.Empty<object>()) + num.ToString());
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+") + howMuch.ToString());
 				Skill_ShenShengJiaChi_Class.SkillEffect(who, where, false);
 				if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 				{
@@ -29,21 +27,21 @@ public class Skill_ShenShengJiaChi_Class : BaseSkillClass
 						C_Client.show_SkillTxt(where, "再次施法！");
 						for (int j = 0; j < C_Date.Instance.Soldiers.Count; j++)
 						{
-							C_pan_Soldier.public_addATK(j, (long)num);
+							C_pan_Soldier.public_addATK(j, howMuch);
 						}
-						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+", Array.Empty<object>()) + num.ToString());
+						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+") + howMuch.ToString());
 					});
 					return;
 				}
 			}
 			else if (who.Skills[3].SkillName == "神圣加持")
 			{
-				int num = 10 + who.LV * who.AddATK_LV * 7;
+				int howMuch = 10 + who.LV * who.AddATK_LV * 7;
 				for (int j = 0; j < C_Date.Instance.Soldiers.Count; j++)
 				{
-					C_pan_Soldier.public_addATK(j, (long)num);
+					C_pan_Soldier.public_addATK(j, howMuch);
 				}
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+", Array.Empty<object>()) + num.ToString());
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+") + howMuch.ToString());
 				Skill_ShenShengJiaChi_Class.SkillEffect(who, where, true);
 				if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 				{
@@ -52,9 +50,9 @@ public class Skill_ShenShengJiaChi_Class : BaseSkillClass
 						C_Client.show_SkillTxt(where, "再次施法！");
 						for (int j = 0; j < C_Date.Instance.Soldiers.Count; j++)
 						{
-							C_pan_Soldier.public_addATK(j, (long)num);
+							C_pan_Soldier.public_addATK(j, howMuch);
 						}
-						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+", Array.Empty<object>()) + num.ToString());
+						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("神圣加持:全军攻击力+") + howMuch.ToString());
 					});
 				}
 			}

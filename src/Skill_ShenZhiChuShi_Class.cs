@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShenZhiChuShi_Class : BaseSkillClass
 {
 	public Skill_ShenZhiChuShi_Class()
@@ -13,12 +11,12 @@ public class Skill_ShenZhiChuShi_Class : BaseSkillClass
 	{
 		Timer.Wait(13.0, delegate
 		{
-			int num = 1 + who.LV / 2;
+			int howMuch = 1 + who.LV / 2;
 			for (int i = 0; i < 6; i++)
 			{
-				C_pan_ZiYuan.changeZiYuan(i, (long)num);
+				C_pan_ZiYuan.changeZiYuan(i, howMuch);
 			}
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有资源+", Array.Empty<object>()) + num.ToString());
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有资源+") + howMuch.ToString());
 			Skill_ShenZhiChuShi_Class.SkillEffect(who, where);
 			if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 			{
@@ -27,9 +25,9 @@ public class Skill_ShenZhiChuShi_Class : BaseSkillClass
 					C_Client.show_SkillTxt(where, "再次施法！");
 					for (int j = 0; j < 6; j++)
 					{
-						C_pan_ZiYuan.changeZiYuan(j, (long)num);
+						C_pan_ZiYuan.changeZiYuan(j, howMuch);
 					}
-					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有资源+", Array.Empty<object>()) + num.ToString());
+					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("所有资源+") + howMuch.ToString());
 				});
 			}
 		});

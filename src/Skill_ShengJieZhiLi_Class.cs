@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShengJieZhiLi_Class : BaseSkillClass
 {
 	public Skill_ShengJieZhiLi_Class()
@@ -13,13 +11,13 @@ public class Skill_ShengJieZhiLi_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(0, 1000) <= 300f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long num = who.AddATK_LV * who.AddATK_LV * (long)C_Date.Instance.ZiYuans[5] * 10L;
-			if (num > 9000000000000000000L || num < 0L)
+			long howMuch = who.AddATK_LV * who.AddATK_LV * (long)C_Date.Instance.ZiYuans[5] * 10L;
+			if (howMuch > 9000000000000000000L || howMuch < 0L)
 			{
-				num = 9000000000000000000L;
+				howMuch = 9000000000000000000L;
 			}
-			C_Client.change_Both(num, where);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("圣洁之力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+			C_Client.change_Both(howMuch, where);
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("圣洁之力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShiLiang_Class : BaseSkillClass
 {
 	public Skill_ShiLiang_Class()
@@ -11,8 +9,8 @@ public class Skill_ShiLiang_Class : BaseSkillClass
 
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		long num = ((long)C_Date.Instance.ZiYuans[0] < who.AddATK_LV * 5) ? ((long)C_Date.Instance.ZiYuans[0]) : ((long)((CodeStage.AntiCheat.ObscuredTypes.ObscuredLong)(who.AddATK_LV * 5)));
-		C_pan_ZiYuan.changeZiYuan(0, -1L * num);
-		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("食粮:面包-", Array.Empty<object>()) + num.ToString());
+		long howMuch = ((long)C_Date.Instance.ZiYuans[0] < who.AddATK_LV * 5) ? ((long)C_Date.Instance.ZiYuans[0]) : ((long)((CodeStage.AntiCheat.ObscuredTypes.ObscuredLong)(who.AddATK_LV * 5)));
+		C_pan_ZiYuan.changeZiYuan(0, -1L * howMuch);
+		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("食粮:面包-") + howMuch.ToString());
 	}
 }

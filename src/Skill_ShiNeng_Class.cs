@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShiNeng_Class : BaseSkillClass
 {
 	public Skill_ShiNeng_Class()
@@ -20,9 +18,9 @@ public class Skill_ShiNeng_Class : BaseSkillClass
 		{
 			if (C_Date.Instance.Soldiers[i].Name == "蓝幼龙")
 			{
-				long num = how;
-				C_pan_Soldier.public_addATK(i, num);
-				C_Client.show_SkillTxt(i, LanguageUtils.GetTranslation("食能:攻击力+", Array.Empty<object>()) + num.ToString());
+				long add = how;
+				C_pan_Soldier.public_addATK(i, add);
+				C_Client.show_SkillTxt(i, LanguageUtils.GetTranslation("食能:攻击力+") + add.ToString());
 				break;
 			}
 		}

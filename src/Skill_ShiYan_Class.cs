@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_ShiYan_Class : BaseSkillClass
 {
 	public Skill_ShiYan_Class()
@@ -13,12 +11,12 @@ public class Skill_ShiYan_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 101) <= 2f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long num = ((long)C_Date.Instance.ZiYuans[3] > who.AddATK_LV * 20) ? ((long)((CodeStage.AntiCheat.ObscuredTypes.ObscuredLong)(who.AddATK_LV * 20))) : ((long)C_Date.Instance.ZiYuans[3]);
-			C_pan_ZiYuan.changeZiYuan(3, -1L * num);
-			C_pan_Soldier.public_addATK(where, num * 7L);
+			long howMuch = ((long)C_Date.Instance.ZiYuans[3] > who.AddATK_LV * 20) ? ((long)((CodeStage.AntiCheat.ObscuredTypes.ObscuredLong)(who.AddATK_LV * 20))) : ((long)C_Date.Instance.ZiYuans[3]);
+			C_pan_ZiYuan.changeZiYuan(3, -1L * howMuch);
+			C_pan_Soldier.public_addATK(where, howMuch * 7L);
 			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("噬炎:吞噬了{0}点烈焰!", new object[]
 			{
-				num.ToString()
+				howMuch.ToString()
 			}));
 		}
 	}

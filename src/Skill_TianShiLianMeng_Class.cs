@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_TianShiLianMeng_Class : BaseSkillClass
 {
 	public Skill_TianShiLianMeng_Class()
@@ -23,8 +21,8 @@ public class Skill_TianShiLianMeng_Class : BaseSkillClass
 		{
 			if (C_Date.Instance.Soldiers[i].ziYuan == 5)
 			{
-				long num = (long)((double)C_Date.Instance.Soldiers[i].ATK * 0.01);
-				C_pan_Soldier.public_addATK(i, num);
+				long add = (long)(C_Date.Instance.Soldiers[i].ATK * 0.01);
+				C_pan_Soldier.public_addATK(i, add);
 			}
 		}
 	}
@@ -33,9 +31,9 @@ public class Skill_TianShiLianMeng_Class : BaseSkillClass
 	{
 		if (who.ziYuan == 5 && UnityEngine.Random.Range(1, 101) <= 20)
 		{
-			long num = (long)C_Date.Instance.ZiYuans[5] * 5L;
-			C_Client.change_Both(num);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天使联盟:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+			long howMuch = (long)C_Date.Instance.ZiYuans[5] * 5L;
+			C_Client.change_Both(howMuch);
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天使联盟:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Skill_TianXuanZhiRen : BaseSkillClass
@@ -18,14 +17,14 @@ public class Skill_TianXuanZhiRen : BaseSkillClass
 			{
 				C_Date.Instance.howTianXuanZhiRenGetSQ += 1;
 				C_ShengQi.getAShengQi();
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天选之人!", Array.Empty<object>()));
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天选之人!"));
 				return;
 			}
 			if (UnityEngine.Random.Range(101, 10101) <= 110)
 			{
 				C_Date.Instance.howTianXuanZhiRenGetSQ += 1;
 				C_ShengQi.getAShengQi();
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天选之人!", Array.Empty<object>()));
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("天选之人!"));
 			}
 		}
 	}

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_TongJun_Class : BaseSkillClass
 {
 	public Skill_TongJun_Class()
@@ -13,9 +11,9 @@ public class Skill_TongJun_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(0, 1000) <= 300f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long num = (long)C_Date.Instance.Soldiers.Count * C_Date.Instance.Soldiers.Count * who.AddATK_LV * who.AddATK_LV;
-			C_Client.change_Both(num, where);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("统军:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+			long howMuch = (long)C_Date.Instance.Soldiers.Count * C_Date.Instance.Soldiers.Count * who.AddATK_LV * who.AddATK_LV;
+			C_Client.change_Both(howMuch, where);
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("统军:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_TunYue_Class : BaseSkillClass
 {
 	public Skill_TunYue_Class()
@@ -13,16 +11,16 @@ public class Skill_TunYue_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 101) <= 5f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long howATK = (long)((double)who.ATK * 0.01);
-			double num = Skill_TunYue_Class.theFourLittleNum(who.AttCD * 0.01);
-			who.AttCD += num;
+			long howATK = (long)(who.ATK * 0.01);
+			double howAttCD = Skill_TunYue_Class.theFourLittleNum(who.AttCD * 0.01);
+			who.AttCD += howAttCD;
 			C_pan_Soldier.public_addATK(where, howATK);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("吞月！", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("吞月！"));
 		}
 	}
 
 	private static double theFourLittleNum(double anum)
 	{
-		return (double)((int)(anum * 10000.0)) * 0.0001;
+		return (int)(anum * 10000.0) * 0.0001;
 	}
 }

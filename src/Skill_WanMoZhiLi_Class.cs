@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_WanMoZhiLi_Class : BaseSkillClass
 {
 	public Skill_WanMoZhiLi_Class()
@@ -13,17 +11,17 @@ public class Skill_WanMoZhiLi_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(1, 101) <= 3f * (float)C_Date.Instance.GaiLv_CanShu)
 		{
-			long num = 0L;
+			long howMuch = 0L;
 			for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
 			{
-				num += C_Date.Instance.Soldiers[i].ATK;
+				howMuch += C_Date.Instance.Soldiers[i].ATK;
 			}
-			if (num > 9000000000000000000L || num < 0L)
+			if (howMuch > 9000000000000000000L || howMuch < 0L)
 			{
-				num = 9000000000000000000L;
+				howMuch = 9000000000000000000L;
 			}
-			C_Client.change_Both(num, where);
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("万魔之力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+			C_Client.change_Both(howMuch, where);
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("万魔之力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 		}
 	}
 }

@@ -23,8 +23,8 @@ public class Skill_WanZhu_Class : BaseSkillClass
 			{
 				if (C_Date.Instance.Soldiers[i].Name == "圣天使")
 				{
-					long num = (long)((double)who.AddHowATK * 0.3);
-					C_pan_Soldier.public_addATK(i, num);
+					long add = (long)(who.AddHowATK * 0.3);
+					C_pan_Soldier.public_addATK(i, add);
 					break;
 				}
 			}

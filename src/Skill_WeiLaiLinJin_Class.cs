@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_WeiLaiLinJin_Class : BaseSkillClass
 {
 	public Skill_WeiLaiLinJin_Class()
@@ -17,7 +15,7 @@ public class Skill_WeiLaiLinJin_Class : BaseSkillClass
 			for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
 			{
 				C_Server.oneAttack(i);
-				C_Client.show_SkillTxt(i, LanguageUtils.GetTranslation("未来临今:攻击一次", Array.Empty<object>()));
+				C_Client.show_SkillTxt(i, LanguageUtils.GetTranslation("未来临今:攻击一次"));
 			}
 			for (int j = 0; j < 6; j++)
 			{
@@ -34,7 +32,7 @@ public class Skill_WeiLaiLinJin_Class : BaseSkillClass
 					for (int k = 0; k < C_Date.Instance.Soldiers.Count; k++)
 					{
 						C_Server.oneAttack(k);
-						C_Client.show_SkillTxt(k, LanguageUtils.GetTranslation("未来临今:攻击一次", Array.Empty<object>()));
+						C_Client.show_SkillTxt(k, LanguageUtils.GetTranslation("未来临今:攻击一次"));
 					}
 					for (int l = 0; l < 6; l++)
 					{

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_XiaoRenLingDaoZhe_Class : BaseSkillClass
 {
 	public Skill_XiaoRenLingDaoZhe_Class()
@@ -13,7 +11,7 @@ public class Skill_XiaoRenLingDaoZhe_Class : BaseSkillClass
 	{
 		if (UnityEngine.Random.Range(0, 1000) < 10)
 		{
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("小人领导者:其他小人战士协同攻击！", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("小人领导者:其他小人战士协同攻击！"));
 			for (int i = 0; i < C_Date.Instance.Soldiers.Count; i++)
 			{
 				if (!(C_Date.Instance.Soldiers[i].Name != "小人冰魂使") || !(C_Date.Instance.Soldiers[i].Name != "小人火剑士") || !(C_Date.Instance.Soldiers[i].Name != "小人魔导士"))

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_XieTongGongJi_Class : BaseSkillClass
 {
 	public Skill_XieTongGongJi_Class()
@@ -26,7 +24,7 @@ public class Skill_XieTongGongJi_Class : BaseSkillClass
 				if (C_Date.Instance.Soldiers[i].Name == "蓝幼龙")
 				{
 					C_Server.oneAttack(i);
-					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("蓝幼龙发动协同攻击！", Array.Empty<object>()));
+					C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("蓝幼龙发动协同攻击！"));
 					break;
 				}
 			}

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_YanJian_Class : BaseSkillClass
 {
 	public Skill_YanJian_Class()
@@ -11,8 +9,8 @@ public class Skill_YanJian_Class : BaseSkillClass
 
 	public static void SkillEffect(BaseSoldierClass who, int where)
 	{
-		long num = (long)((double)(who.AddATK_LV * (long)C_Date.Instance.ZiYuans[3]) * 0.08);
-		C_Client.change_Both(num, where);
-		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("炎剑:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+		long howMuch = (long)(who.AddATK_LV * (long)C_Date.Instance.ZiYuans[3] * 0.08);
+		C_Client.change_Both(howMuch, where);
+		C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("炎剑:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_YanZhu_Class : BaseSkillClass
 {
 	public Skill_YanZhu_Class()
@@ -20,7 +18,7 @@ public class Skill_YanZhu_Class : BaseSkillClass
 					C_pan_Soldier.to_upATK(i);
 				}
 			}
-			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("炎主！", Array.Empty<object>()));
+			C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("炎主！"));
 		}
 	}
 
@@ -45,26 +43,26 @@ public class Skill_YanZhu_Class : BaseSkillClass
 		{
 			for (int i = 0; i < 2; i++)
 			{
-				int num = UnityEngine.Random.Range(0, 26);
-				if (num == 18 || num == 9)
+				int skillID = UnityEngine.Random.Range(0, 26);
+				if (skillID == 18 || skillID == 9)
 				{
 					do
 					{
-						num = UnityEngine.Random.Range(0, 26);
+						skillID = UnityEngine.Random.Range(0, 26);
 					}
-					while (num == 18 || num == 9);
+					while (skillID == 18 || skillID == 9);
 				}
 				if (i == 0)
 				{
-					C_Date.Instance.whatSkill_YuanGuHuoNiao_1 = num;
+					C_Date.Instance.whatSkill_YuanGuHuoNiao_1 = skillID;
 				}
 				else
 				{
-					C_Date.Instance.whatSkill_YuanGuHuoNiao_2 = num;
+					C_Date.Instance.whatSkill_YuanGuHuoNiao_2 = skillID;
 				}
 				SavePrefsManager.SetInt("whatSkill_YuanGuHuoNiao_1", (int)C_Date.Instance.whatSkill_YuanGuHuoNiao_1);
 				SavePrefsManager.SetInt("whatSkill_YuanGuHuoNiao_2", (int)C_Date.Instance.whatSkill_YuanGuHuoNiao_2);
-				C_JinHua.addNewSkill_YuanGuHuoNiao(i + 1, num, where);
+				C_JinHua.addNewSkill_YuanGuHuoNiao(i + 1, skillID, where);
 			}
 		}
 	}

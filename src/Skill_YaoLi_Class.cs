@@ -1,5 +1,3 @@
-using System;
-
 public class Skill_YaoLi_Class : BaseSkillClass
 {
 	public Skill_YaoLi_Class()
@@ -15,42 +13,42 @@ public class Skill_YaoLi_Class : BaseSkillClass
 		{
 			if (!ifNewSkill)
 			{
-				long num = (long)((double)who.ATK * who.AttCD * (float)C_Date.Instance.Skill_CanShu);
-				if (num > 9000000000000000000L || num < 0L)
+				long howMuch = (long)(who.ATK * who.AttCD * (float)C_Date.Instance.Skill_CanShu);
+				if (howMuch > 9000000000000000000L || howMuch < 0L)
 				{
-					num = 9000000000000000000L;
+					howMuch = 9000000000000000000L;
 				}
-				C_Client.change_Both(num, where);
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+				C_Client.change_Both(howMuch, where);
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 				Skill_YaoLi_Class.SkillEffect(who, where, false);
 				if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 				{
 					Timer.Wait(0.1, delegate
 					{
 						C_Client.show_SkillTxt(where, "再次施法！");
-						C_Client.change_Both(num, where);
-						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+						C_Client.change_Both(howMuch, where);
+						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 					});
 					return;
 				}
 			}
 			else if (who.Skills[3].SkillName == "妖力")
 			{
-				long num = (long)((double)who.ATK * who.AttCD * (float)C_Date.Instance.Skill_CanShu);
-				if (num > 9000000000000000000L || num < 0L)
+				long howMuch = (long)(who.ATK * who.AttCD * (float)C_Date.Instance.Skill_CanShu);
+				if (howMuch > 9000000000000000000L || howMuch < 0L)
 				{
-					num = 9000000000000000000L;
+					howMuch = 9000000000000000000L;
 				}
-				C_Client.change_Both(num, where);
-				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+				C_Client.change_Both(howMuch, where);
+				C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 				Skill_YaoLi_Class.SkillEffect(who, where, true);
 				if (UnityEngine.Random.Range(0, 100) + 100 < 100f * (float)C_Date.Instance.GaiLv_SpellAgain)
 				{
 					Timer.Wait(0.1, delegate
 					{
 						C_Client.show_SkillTxt(where, "再次施法！");
-						C_Client.change_Both(num, where);
-						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:", Array.Empty<object>()) + "<color=#ff0000>" + num.ToString() + "</color>");
+						C_Client.change_Both(howMuch, where);
+						C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("妖力:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
 					});
 				}
 			}

@@ -12,14 +12,14 @@ public class Skill_YeHun_Class : BaseSkillClass
     }
     public static void SkillEffect(BaseSoldierClass who, int where)
     {
-        int a = who.AddATK_LV * 100 / (who.AddATK_LV + who.costAttCD_LV + 50);
-        a = a > 50 ? 50 : a;
-        int b = a > 15 ? a : 15;
-        if (UnityEngine.Random.Range(1, 101) <= (b) * C_Date.Instance.GaiLv_CanShu)
+        int gaiLv = who.AddATK_LV * 100 / (who.AddATK_LV + who.costAttCD_LV + 50);
+        gaiLv = gaiLv > 50 ? 50 : gaiLv;
+        int finalGaiLv = gaiLv > 15 ? gaiLv : 15;
+        if (UnityEngine.Random.Range(1, 101) <= (finalGaiLv) * C_Date.Instance.GaiLv_CanShu)
         {
-            long sd = who.LV * who.AddATK_LV * 70;
-            C_pan_Soldier.public_addATK(where, sd);
-            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("夜魂!攻击力+") + sd.ToString());
+            long howMuch = who.LV * who.AddATK_LV * 70;
+            C_pan_Soldier.public_addATK(where, howMuch);
+            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("夜魂!攻击力+") + howMuch.ToString());
         }
     }
 }

@@ -13,8 +13,8 @@ public class Skill_YongJin_Class : BaseSkillClass
 
     public static void SkillEffect(BaseSoldierClass who, int where)
     {
-        int a = who.LV * 20;
-        C_pan_ZiYuan.changeZiYuan(0, -1 * a);
-        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("佣金:面包-") + a.ToString());
+        int howMuch = who.LV * 20;
+        C_pan_ZiYuan.changeZiYuan(0, -1 * howMuch);
+        C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("佣金:面包-") + howMuch.ToString());
     }
 }

@@ -15,9 +15,9 @@ public class Skill_YuJin_Class : BaseSkillClass
     {
         if (UnityEngine.Random.Range(1, 101) <= (1 * 30) * C_Date.Instance.GaiLv_CanShu)
         {
-            long l = (long)((long)C_Date.Instance.ZiYuans[3] * 0.3 * C_Date.Instance.Skill_CanShu);
-            C_Client.change_Both(l, where);
-            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("余烬:") + "<color=#ff0000>" + l.ToString() + "</color>");
+            long howMuch = (long)((long)C_Date.Instance.ZiYuans[3] * 0.3 * C_Date.Instance.Skill_CanShu);
+            C_Client.change_Both(howMuch, where);
+            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("余烬:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
         }
     }
 }

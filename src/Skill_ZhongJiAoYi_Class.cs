@@ -15,14 +15,14 @@ public class Skill_ZhongJiAoYi_Class : BaseSkillClass
     {
         if (UnityEngine.Random.Range(0, 1000) <= 50 * C_Date.Instance.GaiLv_CanShu)
         {
-            long a = (long)(((long)C_Date.Instance.ZiYuans[2] * 1000 + (long)C_Date.Instance.ZiYuans[3] * 1000 + (long)C_Date.Instance.ZiYuans[4] * 2000)
+            long howMuch = (long)(((long)C_Date.Instance.ZiYuans[2] * 1000 + (long)C_Date.Instance.ZiYuans[3] * 1000 + (long)C_Date.Instance.ZiYuans[4] * 2000)
                 * C_Date.Instance.Skill_CanShu * C_Date.Instance.Skill_CanShu * C_Date.Instance.Skill_CanShu);
-            if (a > 9000000000000000000 || a < 0)
+            if (howMuch > 9000000000000000000 || howMuch < 0)
             {
-                a = 9000000000000000000;
+                howMuch = 9000000000000000000;
             }
-            C_Client.change_Both(a, where);
-            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("终极奥义:") + "<color=#ff0000>" + a.ToString() + "</color>");
+            C_Client.change_Both(howMuch, where);
+            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("终极奥义:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
         }
     }
 }

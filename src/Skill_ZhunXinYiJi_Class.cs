@@ -15,20 +15,20 @@ public class Skill_ZhunXinYiJi_Class : BaseSkillClass
     {
         if (UnityEngine.Random.Range(1, 101) <= (1 * 20) * C_Date.Instance.GaiLv_CanShu)
         {
-            long l = (int)((who.AddATK_LV * 10 + 20) * C_Date.Instance.Skill_CanShu);
+            long howMuch = (int)((who.AddATK_LV * 10 + 20) * C_Date.Instance.Skill_CanShu);
             if (who.LV >= 150 && who.Skills[1] != null)
             {
                 if (who.Skills[1].SkillName == "完美射击")
                 {
-                    l = l * who.AddATK_LV * who.costAttCD_LV;
-                    if (l > 9000000000000000000 || l < 0)
+                    howMuch = howMuch * who.AddATK_LV * who.costAttCD_LV;
+                    if (howMuch > 9000000000000000000 || howMuch < 0)
                     {
-                        l = 9000000000000000000;
+                        howMuch = 9000000000000000000;
                     }
                 }
             }
-            C_Client.change_Both(l, where);
-            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("准心一击:") + "<color=#ff0000>" + l.ToString() + "</color>");
+            C_Client.change_Both(howMuch, where);
+            C_Client.show_SkillTxt(where, LanguageUtils.GetTranslation("准心一击:") + "<color=#ff0000>" + howMuch.ToString() + "</color>");
         }
     }
 }
