@@ -101,8 +101,8 @@ public class GameDataManager : Singleton<GameDataManager>
 
             this.cloudData.XYC_ChongZhiDuoShao = (int)save.GetValueFromKey("XYC_ChongZhiDuoShao", 0);
             this.cloudData.XingYunCao = (int)save.GetValueFromKey("XingYunCao", 0);
-            ByteString d = FileBasedPrefs.GetSaveFileAsJsonToByteString(save);
-            this.cloudData.data = d.ToBase64();
+            ByteString saveBytes = FileBasedPrefs.GetSaveFileAsJsonToByteString(save);
+            this.cloudData.data = saveBytes.ToBase64();
             DetectionCheating();
         }
 

@@ -41,16 +41,16 @@ public class LeaderBoardController : MonoBehaviour
         GameUtil.Clear(data.rankListTransform);
         foreach (var record in data.records)
         {
-            var prefab = Instantiate(data.textPrefab, Vector3.zero, Quaternion.identity, data.rankListTransform);
-            prefab.rank.text = record.Rank;
-            prefab.name.text = record.Username;
-            prefab.score.text = record.Score;
+            var aTiao = Instantiate(data.textPrefab, Vector3.zero, Quaternion.identity, data.rankListTransform);
+            aTiao.rank.text = record.Rank;
+            aTiao.name.text = record.Username;
+            aTiao.score.text = record.Score;
 
             if (Singleton<GameDataManager>.Instance.IsMine(record.OwnerId))
             {
-                prefab.rank.color = myColor;
-                prefab.name.color = myColor;
-                prefab.score.color = myColor;
+                aTiao.rank.color = myColor;
+                aTiao.name.color = myColor;
+                aTiao.score.color = myColor;
             }
         }
     }

@@ -106,15 +106,15 @@ public class Mob_Share : Singleton<Mob_Share>
         {
             if (!WaitForShareReturn)
             {
-                int num = 15;
+                int howMuchXYC = 15;
                 if (type == PlatformType.WeChatMoments)
                 {
-                    num *= 2;
+                    howMuchXYC *= 2;
                 }
-                C_Client.show_littleNews_XYC("获得 {0} 幸运草！", "<color=#ffff00>" + num + "</color>");
+                C_Client.show_littleNews_XYC("获得 {0} 幸运草！", "<color=#ffff00>" + howMuchXYC + "</color>");
 
                 C_Date.Instance.XYC_FXcd = 86400;
-                C_pan_XingYunCao.changeXingYunCao(num);
+                C_pan_XingYunCao.changeXingYunCao(howMuchXYC);
                 WaitForShareReturn = true;
                 //等待解锁等待调用解锁 解锁后标记为未等待还可调用
                 Timer.Wait(5, () => WaitForShareReturn = false);

@@ -18,11 +18,11 @@ public class ScreenVisibleController : MonoBehaviour
 
     void Update()
     {
-        var rect1 = RectTransformToScreenSpace(rectTransform);
+        var screenRect = RectTransformToScreenSpace(rectTransform);
         foreach (var item in list)
         {
-            var rect2 = RectTransformToScreenSpace(item);
-            item.gameObject.SetActive(rect2.Overlaps(rect1));
+            var itemRect = RectTransformToScreenSpace(item);
+            item.gameObject.SetActive(itemRect.Overlaps(screenRect));
         }
     }
 

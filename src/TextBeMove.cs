@@ -17,11 +17,11 @@ public class TextBeMove : MonoBehaviour
         text = this.gameObject;
         if (LocalizationManager.CurrentLanguage == "Chinese")
         {
-              text.transform.localPosition = (Vector2)new Vector2(TextlocalPositionX_Chinese, text.transform.localPosition.y);
+              text.transform.localPosition = new Vector2(TextlocalPositionX_Chinese, text.transform.localPosition.y);
         }
         else
         {
-             text.transform.localPosition = (Vector2)new Vector2(TextlocalPositionX_English, text.transform.localPosition.y);
+             text.transform.localPosition = new Vector2(TextlocalPositionX_English, text.transform.localPosition.y);
 
         }
     }
