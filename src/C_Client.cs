@@ -363,9 +363,9 @@ public class C_Client : MonoBehaviour {
              C_Date.Instance.DamPaiHang_Two[where] += _two;
             if (C_Date.Instance.DamPaiHang_One[where] >= 1000000000)
             {
-                int asa = (int)(C_Date.Instance.DamPaiHang_One[where] / 1000000000);
-                C_Date.Instance.DamPaiHang_One[where] -= (asa*1000000000);
-                C_Date.Instance.DamPaiHang_Two[where] += asa;
+                int jinWei = (int)(C_Date.Instance.DamPaiHang_One[where] / 1000000000);
+                C_Date.Instance.DamPaiHang_One[where] -= (jinWei*1000000000);
+                C_Date.Instance.DamPaiHang_Two[where] += jinWei;
             }
         }
 
@@ -630,21 +630,21 @@ public class C_Client : MonoBehaviour {
         a_listItem.anchoredPosition = new Vector2(0, 0);
 
         //屏蔽部分
-        Image bSo = Instantiate(img_pingBiTopBtn);
-        bSo.transform.SetParent(canvas_main.transform);
-        RectTransform xXx = bSo.GetComponent<RectTransform>();
-        xXx.localScale = new Vector2(1.0f, 1.0f);
-        xXx.anchoredPosition = new Vector2(0, -508);
+        Image pingBiOne = Instantiate(img_pingBiTopBtn);
+        pingBiOne.transform.SetParent(canvas_main.transform);
+        RectTransform pingBiOne_listItem = pingBiOne.GetComponent<RectTransform>();
+        pingBiOne_listItem.localScale = new Vector2(1.0f, 1.0f);
+        pingBiOne_listItem.anchoredPosition = new Vector2(0, -508);
 
-        Image cSc = Instantiate(img_pingBiSoldier);
-        cSc.transform.SetParent(canvas_main.transform);
-        RectTransform axA = cSc.GetComponent<RectTransform>();
-        axA.localScale = new Vector2(1.0f, 1.0f);
-        axA.anchoredPosition = new Vector2(0, 17);
+        Image pingBiSoldier = Instantiate(img_pingBiSoldier);
+        pingBiSoldier.transform.SetParent(canvas_main.transform);
+        RectTransform pingBiSoldier_listItem = pingBiSoldier.GetComponent<RectTransform>();
+        pingBiSoldier_listItem.localScale = new Vector2(1.0f, 1.0f);
+        pingBiSoldier_listItem.anchoredPosition = new Vector2(0, 17);
 
 
-        image_pingBiOne = bSo;
-        image_pingBiSoldier = cSc;
+        image_pingBiOne = pingBiOne;
+        image_pingBiSoldier = pingBiSoldier;
     }
     public static void click_shuoMingOk(GameObject xGB)
     {
@@ -711,12 +711,12 @@ public class C_Client : MonoBehaviour {
 		xin_A_listItem.anchoredPosition = new Vector2(-185, -508);
 		image_pingBitwo = xin_A_items;
 
-		Image dad = Instantiate(img_pingBiTopBtn_half);
-		dad.transform.SetParent(canvas_main.transform);
-		RectTransform add = dad.GetComponent<RectTransform>();
-		add.localScale = new Vector2(1.0f, 1.0f);
-		add.anchoredPosition = new Vector2(180, -508);
-		image_pingBithree = dad;
+		Image pingBiThree = Instantiate(img_pingBiTopBtn_half);
+		pingBiThree.transform.SetParent(canvas_main.transform);
+		RectTransform pingBiThree_listItem = pingBiThree.GetComponent<RectTransform>();
+		pingBiThree_listItem.localScale = new Vector2(1.0f, 1.0f);
+		pingBiThree_listItem.anchoredPosition = new Vector2(180, -508);
+		image_pingBithree = pingBiThree;
 
 		Image f_items = Instantiate(img_JiaoChengThree);
 		f_items.transform.SetParent(canvas_main.transform);
@@ -905,7 +905,7 @@ public class C_Client : MonoBehaviour {
         items.transform.SetParent(canvas_main.transform);
 
         items.transform.Find("Image_who").GetComponent<Image>().overrideSprite = whatSprite;
-        items.transform.Find("Image_who").GetComponent<RectTransform>().transform.localScale = new Vector2(0.5f, 0.5f); ;
+        items.transform.Find("Image_who").GetComponent<RectTransform>().transform.localScale = new Vector2(0.5f, 0.5f);
 
         RectTransform listItem = items.GetComponent<RectTransform>();
         listItem.localScale = new Vector2(1.0f, 1.0f);

@@ -17,10 +17,7 @@ public class C_Server : MonoBehaviour
     {
         Timer.Wait(1, () =>
         {
-            C_Date date;
-            date = C_Date.Instance;
-
-            date.GameTime += 1;
+            C_Date.Instance.GameTime += 1;
             GameAddTime();
         });
     }
@@ -56,9 +53,9 @@ public class C_Server : MonoBehaviour
         //冲拜流战斗力加成
         if ((int)(C_Date.Instance.which_ChongBai) == 3 &&  C_Date.Instance.Soldiers[x].ziYuan==3)
         {
-            long EGN = (long)((long)(C_Date.Instance.ZiYuans[3]) * 0.01);
-            C_Client.change_Both(EGN);
-            C_Client.show_SkillTxt(x, LanguageUtils.GetTranslation("烈焰！")+"<color=#ff0000>"+EGN.ToString()+"</color>");
+            long lieYanDam = (long)((long)(C_Date.Instance.ZiYuans[3]) * 0.01);
+            C_Client.change_Both(lieYanDam);
+            C_Client.show_SkillTxt(x, LanguageUtils.GetTranslation("烈焰！")+"<color=#ff0000>"+lieYanDam.ToString()+"</color>");
         }
 
 
@@ -136,7 +133,7 @@ public class C_Server : MonoBehaviour
     //点屏幕攻击
     public static void Attack_u()
     {
-        long ATK = (long)C_Date.Instance.ATK_u;
+        long ATK = C_Date.Instance.ATK_u;
         C_Client.change_Both(ATK);
     }
 
@@ -149,14 +146,11 @@ public class C_Server : MonoBehaviour
     {
         Timer.Wait(1, () =>
         {
-            C_Date date;
-            date = C_Date.Instance;
-
-            date.eventTime -= 1;
+            C_Date.Instance.eventTime -= 1;
             if (C_Date.Instance.eventTime <= 0)
             {
-                int num = UnityEngine.Random.Range(2000, 2200);
-                C_Date.Instance.eventTime = num;
+                int newEventTime = UnityEngine.Random.Range(2000, 2200);
+                C_Date.Instance.eventTime = newEventTime;
 
                 eventHappen();
                 C_SaveLoad.toSaveGame(false, false);
@@ -172,12 +166,12 @@ public class C_Server : MonoBehaviour
     }
     //0 晴天
     void event_Sun() {
-        int num = UnityEngine.Random.Range(1, 10);
-        num += (int)(C_Date.Instance.GameTime) / 1800;
+        int addHow = UnityEngine.Random.Range(1, 10);
+        addHow += (int)(C_Date.Instance.GameTime) / 1800;
         for(int i=0;i<C_Date.Instance.Soldiers.Count;i++){//给所有士兵一个攻击力
-            C_pan_Soldier.public_addATK(i,num);
+            C_pan_Soldier.public_addATK(i,addHow);
         }     
-        C_Client.show_littleNews("阳光普照，所有士兵获得 {0} 攻击力", "<color=#9400D3>"+num.ToString()+"</color>");
+        C_Client.show_littleNews("阳光普照，所有士兵获得 {0} 攻击力", "<color=#9400D3>"+addHow.ToString()+"</color>");
     }
 
     //1 微风降临
@@ -204,13 +198,13 @@ public class C_Server : MonoBehaviour
     //改变士兵ATK 第几个士兵 以及  numoffer百分比 1%
     public static void change_ATK(int who, double howDouble)
     {
-        long past;
-        past = (long)(C_Date.Instance.Soldiers[who].ATK * howDouble);
-        if (past <= 0)
+        long addHow;
+        addHow = (long)(C_Date.Instance.Soldiers[who].ATK * howDouble);
+        if (addHow <= 0)
         {
-            past = 1;//最小1
+            addHow = 1;//最小1
         }
-        C_pan_Soldier.public_addATK(who, past);
+        C_pan_Soldier.public_addATK(who, addHow);
     }
 
     //改变Soldier的ATTCD 第几个士兵 以及  numoffer百分比 1%

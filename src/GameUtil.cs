@@ -69,9 +69,8 @@ public static class GameUtil
         IEnumerator enumerator = transform.GetEnumerator();
         while (enumerator.MoveNext())
         {
-            object obj = enumerator.Current;
-            Transform transform2 = (Transform)obj;
-            UnityEngine.Object.Destroy(transform2.gameObject);
+            Transform child = (Transform)enumerator.Current;
+            UnityEngine.Object.Destroy(child.gameObject);
         }
         return transform;
     }
@@ -100,7 +99,7 @@ public static class GameUtil
         {
             for (int j = 0; j < textureScale.width; j++)
             {
-                Color c = source.GetPixel((int)(j / rate), (int)(i / rate));
+                Color c = source.GetPixel(j / rate, i / rate);
                 textureScale.SetPixel(j, i, c);
             }
         }
